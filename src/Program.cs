@@ -102,7 +102,7 @@ namespace AlveLix
 
 					    _fProc.ShowForm(clsDef.ProgDocu);
 					    Application.DoEvents();
-					    Application.Run(new FrmMokchaPrt());
+					    Application.Run(new FrmDown());
 
                         // The temporary folder is removed only after the window's message loop
                         // returns, because the form may still be using the files while it runs.
@@ -115,7 +115,7 @@ namespace AlveLix
 					    _fProc.ShowForm(clsDef.ProgDocu);
 					    _fProc.ing();
 					    Application.DoEvents();
-					    Application.Run(new FrmMokchaPrt());
+					    Application.Run(new FrmDown());
                         clcommon.deleteFolder("TmpPath");
 
                     }
@@ -197,7 +197,8 @@ namespace AlveLix
 					    _fProc.ing();
 
 					    Application.DoEvents();
-                        Application.Run(new FrmPromul());
+                        clsDef.filecd = clcommon.getMeatXml("filecd").ToUpper();
+                        Application.Run(new FrmFileView());
                     }
 				
 				    //2015.04.15 FrmAttachFile 추가
@@ -205,7 +206,7 @@ namespace AlveLix
                     {
 					    _fProc.HideForm();
 
-					    Application.Run(new FrmAttachFile());
+					    Application.Run(new FrmGian());
 				    }
 
 				    //2016.07.06 FrmGian 추가
@@ -227,7 +228,7 @@ namespace AlveLix
 				    else if (sExe.Equals("KIERMULTIGIAN") || sExe.Equals("MULTIGIAN"))
 				    {
 					    if (clsDef.MSG_SHOW) clsCommon.WMsg("RULEGIANKIER 시작");
-					    Application.Run(new FrmMultiGian());
+					    Application.Run(new FrmGyuljae("ICPARULEGIAN"));
 				    }
 				    else if (sExe.Equals("fileview4down"))
                     {
@@ -235,6 +236,8 @@ namespace AlveLix
                         Application.Run(new FrmDown());
                         clcommon.deleteFolder("TmpPath");
                     }
+                    else if (sExe.Equals("downloadfile"))
+                        Application.Run(new FrmDownloadFile());
                     else
                     {
                         clsCommon.WMsg("metaXml의 exeform 값이 잘못되었습니다.", "Main");

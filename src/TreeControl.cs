@@ -20,14 +20,14 @@ namespace AlveLix
             sForm = "frmRe";
         }
 
-        public TreeControl(FrmMokchaPrt mainForm)
+        public TreeControl(FrmDown mainForm)
         {
             this.fMokchaPrt = mainForm;
             sForm = "fMokchaPrt";
         }
 
         public FrmRe frmRe { get; set; }
-        public FrmMokchaPrt fMokchaPrt { get; set; }
+        public FrmDown fMokchaPrt { get; set; }
 
         private clsCommon cComm = new clsCommon();
         /// <summary>
