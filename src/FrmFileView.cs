@@ -13,6 +13,7 @@ using HwpObjectLib;
 using DevComponents.DotNetBar;
 using TXTextControl;
 using ComboItem = DevComponents.Editors.ComboItem;
+using Image = System.Drawing.Image;
 
 namespace AlveLix
 {

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using TXTextControl;
+using HorizontalAlignment = TXTextControl.HorizontalAlignment;
 
 namespace AlveLix
 {

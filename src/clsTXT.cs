@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TXTextControl;
+using HorizontalAlignment = TXTextControl.HorizontalAlignment;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Web;
