@@ -7,16 +7,6 @@ using System.Text.RegularExpressions;
 
 namespace AlveLix
 {
-    using clsCommon = Program.clsCommon;
-    using clsDef = Program.clsDef;
-    using clsCompFile = Program.clsCommon.clsCompFile;
-    using clsApp = Program.clsCommon.clsApp;
-    using clsString = Program.clsCommon.clsString;
-    using clsElem = Program.clsDef.clsElem;
-    using clsGenElem = Program.clsDef.clsGenElem;
-    using clsAttr = Program.clsDef.clsAttr;
-    using clsGenAttr = Program.clsDef.clsGenAttr;
-    using clsGenEtc = Program.clsDef.clsGenEtc;
 
     using MySet = System.Collections.Generic.HashSet<string>;
     using System.Net.Http;
@@ -269,7 +259,7 @@ namespace AlveLix
 
         public static void allReplaceString4(this IHwpObject axHwpCtrl_0, string FindString, string ReplaceString)
         {
-            clsCommon.pos posOfRep = new AlveLix.Program.clsCommon.pos();
+            clsCommon.pos posOfRep = new AlveLix.clsCommon.pos();
             try
             {
                 axHwpCtrl_0.SetMessageBoxMode(16);
@@ -331,7 +321,7 @@ namespace AlveLix
         /// </summary>
         public static clsCommon.pos repeatFind(this IHwpObject axHwpCtrl_0, string FindString, int Direction, int FindType)
         {
-            clsCommon.pos posOfJt = new AlveLix.Program.clsCommon.pos();
+            clsCommon.pos posOfJt = new AlveLix.clsCommon.pos();
             try
             {
                 // Message box mode 16 together with IgnoreMessage keeps the find from stopping on
@@ -569,7 +559,7 @@ namespace AlveLix
         /// <returns></returns>
         public static clsCommon.pos insertText(this IHwpObject axHwpCtrl1, string strText, int styleIndex, bool bAppend=false)
         {
-            clsCommon.pos posOfSiu = new AlveLix.Program.clsCommon.pos();
+            clsCommon.pos posOfSiu = new AlveLix.clsCommon.pos();
 
             try
             {

@@ -7,7 +7,7 @@ namespace AlveLix
     /// Extension methods over the HWP automation object and XmlNode; the insert helpers report
     /// failures through clsCommon.WMsg and return a pos rather than throwing.
     /// </summary>
-    public static class ExtensionMethods
+    public static partial class ExtensionMethods
     {
         public static clsCommon.pos InsertCellText(this HwpObjectLib.IHwpObject axHwpCtrl_0, string CellName, string CellText)
         {

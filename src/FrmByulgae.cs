@@ -8,9 +8,7 @@ namespace AlveLix
     using DevComponents.DotNetBar;
     using DevComponents.DotNetBar.Controls;
     using TXTextControl;
-    using vllib;
     using DevComponents.DotNetBar.Rendering;
-    using SHDocVw;
     using System.Net.Http;
     #endregion using
 

@@ -12,10 +12,8 @@ namespace AlveLix
     using DevComponents.DotNetBar.Controls;
     using System.Xml;
     using TXTextControl;
-    using vllib;
     using DevComponents.DotNetBar.Rendering;
     using System.Data;
-    using SHDocVw;
     using System.Net.Http;
     #endregion using
 

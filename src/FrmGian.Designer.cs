@@ -313,8 +313,6 @@ namespace AlveLix
             // 
             this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream")));
             this.imageList.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageList.Images.SetKeyName(0, "Unpinned.png");
-            this.imageList.Images.SetKeyName(1, "CSharpFile.bmp");
             // 
             // FrmGian
             // 

@@ -7,7 +7,6 @@ using System.CodeDom;
 using System.Data;
 using System.Xml;
 
-using mshtml;
 using TXTextControl;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;

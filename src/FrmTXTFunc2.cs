@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.IO;
 using DevComponents.AdvTree;
-using MDIChildrenDemo;
 using DevComponents.DotNetBar;
 
 using HwpObjectLib;

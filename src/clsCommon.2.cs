@@ -46,7 +46,7 @@ namespace AlveLix
             }
             catch (Exception ex)
             {
-                this.WMsg(ex);
+                WMsg(ex);
             }
         }
 
@@ -90,7 +90,7 @@ namespace AlveLix
             }
             catch (Exception ex)
             {
-                this.WMsg(ex);
+                WMsg(ex);
             }
         }
 
@@ -203,7 +203,7 @@ namespace AlveLix
                 catch (Exception ex)
                 {
                     string s = "GetID 오류\n" + URI + "\n" + ex.ToString();
-                    this.WMsg(s, "GetID 오류");
+                    WMsg(s, "GetID 오류");
                     // On failure the method returns the error message instead of throwing. The
                     // returned string holds the URL and the exception text, never an ID.
                     return "GetID 오류\n" + URI + "\n" + ex.ToString();
@@ -239,7 +239,7 @@ namespace AlveLix
             catch (Exception ex)
             {
                 string s = "파일삭제 오류\n" + URI + "\n" + ex.ToString();
-                this.WMsg(s, "파일삭제");
+                WMsg(s, "파일삭제");
                 this.LogWrite(s);
                 result = false;
             }
@@ -321,7 +321,7 @@ namespace AlveLix
 
                 if (this.getConfig("MSG").Equals("1"))
                 {
-                    this.Msg("\r\rfileid :" + file.fileid +
+                    Msg("\r\rfileid :" + file.fileid +
                                "\rstatecd :" + file.statecd +
                                "\rpcfilename :" + file.pcfilename +
                                "\rserverfile :" + file.serverfile +
@@ -387,7 +387,7 @@ namespace AlveLix
                 if (clsDef.site == clsDef.SiteList.BELRELIA)
                     s = title + " 오류";
 
-                this.WMsg(s, title);
+                WMsg(s, title);
                 result = false;
             }
 
@@ -458,7 +458,7 @@ namespace AlveLix
 
                 if (!(responses.StatusCode == HttpStatusCode.OK))
                 {
-                    this.WMsg("fileUpload4rea\rsURL\r" + responses.StatusCode.ToString(), "fileUpload4rea");
+                    WMsg("fileUpload4rea\rsURL\r" + responses.StatusCode.ToString(), "fileUpload4rea");
                     result = false;
                 }
                 else
@@ -468,7 +468,7 @@ namespace AlveLix
             }
             catch (Exception ex)
             {
-                this.WMsg(ex);
+                WMsg(ex);
                 result = false;
             }
             return result;
@@ -509,7 +509,7 @@ namespace AlveLix
 
                 if (this.getConfig("MSG").Equals("1"))
                 {
-                    this.Msg("\r\rfileid :" + file.fileid +
+                    Msg("\r\rfileid :" + file.fileid +
                                "\rstatecd :" + file.statecd +
                                "\rpcfilename :" + file.pcfilename +
                                "\rserverfile :" + file.serverfile +
@@ -566,7 +566,7 @@ namespace AlveLix
 
                 if (this.getConfig("MSG").Equals("1"))
                 {
-                    this.Msg("\r\rfileid :" + file.fileid +
+                    Msg("\r\rfileid :" + file.fileid +
                                "\rstatecd :" + file.statecd +
                                "\rpcfilename :" + file.pcfilename +
                                "\rserverfile :" + file.serverfile +
@@ -602,7 +602,7 @@ namespace AlveLix
                 if (clsDef.site == clsDef.SiteList.BELRELIA)
                     s = title + " 오류";
 
-                this.WMsg(s, title);
+                WMsg(s, title);
                 result = false;
             }
 
@@ -648,7 +648,7 @@ namespace AlveLix
 
                 if (this.getConfig("MSG").Equals("1"))
                 {
-                    this.Msg("\r\rfileid :" + file.fileid +
+                    Msg("\r\rfileid :" + file.fileid +
                                "\rstatecd :" + file.statecd +
                                "\rpcfilename :" + file.pcfilename +
                                "\rserverfile :" + file.serverfile +
@@ -687,7 +687,7 @@ namespace AlveLix
                     if (clsDef.site == clsDef.SiteList.BELRELIA)
                         s = title + " 오류";
 
-                    this.WMsg(s, title);
+                    WMsg(s, title);
                     result = false;
                 }
             }
@@ -773,7 +773,7 @@ namespace AlveLix
             {
                 string s = "파일다운로드 오류\n" + URI +
                 "\r\r" + ex.ToString();
-                this.WMsg(s, "파일다운로드");
+                WMsg(s, "파일다운로드");
                 this.LogWrite(s);
                 result = false;
             }
@@ -815,7 +815,7 @@ namespace AlveLix
                 if (!clsDef.debug)
                 {
                     string s = string.Format("파일다운로드 오류\n" + fileUrl + "\n서버에 이미지 파일\n {0}이 없습니다!\n", serverFileName);
-                    this.WMsg(s, "파일다운로드");
+                    WMsg(s, "파일다운로드");
                     this.LogWrite(s);
 
                 }
@@ -860,7 +860,7 @@ namespace AlveLix
             catch (Exception ex)
             {
                 string s = "파일다운로드 오류\n" + fileUrl + "\n서버에 파일이 없습니다!\n" + ex.ToString();
-                if (clsDef.MSG_SHOW) this.WMsg(s, "파일다운로드");
+                if (clsDef.MSG_SHOW) WMsg(s, "파일다운로드");
                 this.LogWrite(s);
                 fullFileName = string.Empty;
             }
@@ -894,7 +894,7 @@ namespace AlveLix
             {
                 string s = "파일다운로드 오류 fileDownLoadToPcName\n" + uri +
                 "\r\r" + ex.ToString();
-                if (clsDef.MSG_SHOW) this.WMsg(s, "파일다운로드");
+                if (clsDef.MSG_SHOW) WMsg(s, "파일다운로드");
                 this.LogWrite(s);
                 return string.Empty;
             }
@@ -930,7 +930,7 @@ namespace AlveLix
             {
                 string s = "파일다운로드 오류 fileDownLoadToPcName\n" + uri +
                 "\r\r" + ex.ToString();
-                if (clsDef.MSG_SHOW) this.WMsg(s, "파일다운로드");
+                if (clsDef.MSG_SHOW) WMsg(s, "파일다운로드");
                 this.LogWrite(s);
                 return string.Empty;
             }
@@ -1042,7 +1042,7 @@ namespace AlveLix
             }
             catch (System.Net.WebException ex)
             {
-                this.WMsg(ex);
+                WMsg(ex);
                 return string.Empty;
             }
         }
@@ -1082,7 +1082,7 @@ namespace AlveLix
             {
                 string s = "파일다운로드 오류\n" + uri +
                 "\r\r" + ex.ToString();
-                if (clsDef.MSG_SHOW) this.WMsg(s, "파일다운로드");
+                if (clsDef.MSG_SHOW) WMsg(s, "파일다운로드");
                 this.LogWrite(s);
                 fullFileName = string.Empty;
             }
@@ -1130,7 +1130,7 @@ namespace AlveLix
             }
             catch (Exception ex)
             {
-                this.WMsg(ex);
+                WMsg(ex);
                 return string.Empty;
             }
         }
@@ -1168,7 +1168,7 @@ namespace AlveLix
             {
                 string s = "파일다운로드 오류\n" + uri +
                 "\r\r" + ex.ToString();
-                if (clsDef.MSG_SHOW) this.WMsg(s, "fileDownLoadToUrlfilePc");
+                if (clsDef.MSG_SHOW) WMsg(s, "fileDownLoadToUrlfilePc");
                 this.LogWrite(s);
                 fullFileName = string.Empty;
             }
@@ -1198,7 +1198,7 @@ namespace AlveLix
             {
                 string s = "파일다운로드 오류\n" + uri +
                 "\n서버에 파일이 없습니다!\n" + ex.ToString();
-                if (clsDef.MSG_SHOW) this.WMsg(s, "파일다운로드");
+                if (clsDef.MSG_SHOW) WMsg(s, "파일다운로드");
                 this.LogWrite(s);
                 fullFileName = string.Empty;
             }
@@ -1240,7 +1240,7 @@ namespace AlveLix
             {
                 string s = string.Format("파일다운로드 오류\n {0} \n stateHistoryid={1} ::: fileCd ={2} \n서버에 파일이 없습니다!\n {3}", url, stateHistoryId, fileCd, ex.ToString());
 
-                this.WMsg(s, "파일다운로드");
+                WMsg(s, "파일다운로드");
                 this.LogWrite(s);
                 fullFileName = string.Empty;
             }
@@ -1269,7 +1269,7 @@ namespace AlveLix
             {
                 string s = uri + "Stream fileDownLoadToPc 에러\n" + ex.ToString();
                 this.LogWrite(s);
-                this.WMsg(s, uri);
+                WMsg(s, uri);
             }
 
             return returnData;

@@ -14,7 +14,6 @@ using System.Text.RegularExpressions;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using System.Security.Cryptography;
-using EncryUtil;
 
 namespace AlveLix
 {

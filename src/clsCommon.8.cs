@@ -333,7 +333,7 @@ namespace AlveLix
             string result = string.Format("{0}{1} | {0}{2} | {0}{3} | {0}{4}", clsDef.descendant, clsDef.elem.hang, clsDef.elem.ho, clsDef.elem.mok, clsDef.elem.dan);
             return result;
         }
-        public static string extract_ImgSrc(string inStr)
+        public static string extract_Imgsrc(string inStr)
         {
             string rt = string.Empty;
             System.Text.RegularExpressions.Match reg;

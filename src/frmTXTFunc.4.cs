@@ -375,7 +375,6 @@ namespace AlveLix
 
             try
             {
-                create_axHwpCtrl2();
 
                 int margin = 6;
                 if (clsDef.LANDSCAPE) margin = 2;
