@@ -133,6 +133,49 @@ namespace AlveLix
             }
         }
 
+        /// <summary>
+        /// 결재용 별표/서식 PDF 만들기 : 현행 별표 파일을 PC로 받아 PDF로 저장하고 그 경로를 ','로 이어 돌려준다
+        /// bLaw : true 면 법령 XML(byullist/byul), false 면 신구 XML(byullist/byul/new/byul)
+        /// </summary>
+        internal string append_Byul(XmlNode dcLaw, HwpObjectLib.IHwpObject hwp, TXTextControl.TextControl TX, TXTextControl.TextControl TXTemp, bool bLaw = true)
+        {
+            string sFiles = string.Empty;
+            try
+            {
+                XmlNodeList byuls = dcLaw.SelectNodes(clsDef.descendant + (bLaw ? "byullist/byul" : "byullist/byul/new/byul"));
+                foreach (XmlNode byul in byuls)
+                {
+                    if (bLaw && !cComm.isCurrent(byul)) continue;
+
+                    string sServerFile = cComm.getNodeAttVal(byul, clsDef.attr.serverfilename);
+                    if (sServerFile == string.Empty) continue;
+
+                    string sPcFile = cComm.fileDownLoadToPc(sServerFile);
+                    if (sPcFile == string.Empty) continue;
+
+                    string sExt = Path.GetExtension(sPcFile).ToLower();
+                    string sPdf = Path.ChangeExtension(sPcFile, ".pdf");
+                    if (sExt.Contains(".doc"))
+                    {
+                        TXTemp.ResetContents();
+                        appendTxT(TXTemp, File.ReadAllBytes(sPcFile), sExt);
+                        TXTemp.Save(sPdf, TXTextControl.StreamType.AdobePDF);
+                    }
+                    else if (sExt != ".pdf")
+                    {
+                        hwp.Open(sPcFile, "", "");
+                        hwp.SaveAs(sPdf, "PDF", "");
+                    }
+                    sFiles += sPdf + ",";
+                }
+            }
+            catch (Exception ex)
+            {
+                clsCommon.WMsg(ex.ToString(), "append_Byul");
+            }
+            return sFiles;
+        }
+
         internal string sinWordAppend_Byul(TXTextControl.TextControl TX, TXTextControl.TextControl TXTemp, XmlNode dcGLaw)
         {
             string sNewFileName = string.Empty;

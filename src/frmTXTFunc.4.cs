@@ -952,7 +952,7 @@ namespace AlveLix
         }
 
         #region 순수법정조문 생성 description="순수법정조문 생성"
-        internal bool junWord(TXTextControl.TextControl TX, string Law, bool includeByul, DevComponents.AdvTree.AdvTree advTree1)
+        internal bool junWord(TXTextControl.TextControl TX, string Law, bool includeByul, DevComponents.AdvTree.AdvTree advTree1 = null)
         {
             try
             {
