@@ -58,6 +58,7 @@ namespace AlveLix
             {
                 if (clsWin.hwpAutomation)
                 {
+                    hwp_hwp1();
                     _frmHwpFunc.openServerHwp(_serverFile, hwp1.axHwpCtrl1_auto);
                 }
             }
