@@ -7,7 +7,7 @@
 #
 # EXEFORM is one of the files stubs/server/meta/EXEFORM.xml (ARG fills {ARG}: the filecd of fileview, default JUN).
 # Environment: ALVELIX_PORT (default 18080), ALVELIX_PBE=1 (config and query files PBEWithMD5AndDES-encrypted
-# on the wire, queries sent as files), ALVELIX_RUN (run folder, default ./run).
+# on the wire, queries sent as files), ALVELIX_RUN (run folder, default ./run), ALVELIX_DBNAME (database, default alvelix).
 set -e
 shopt -u patsub_replacement 2>/dev/null || true   # "&" in a ${x//a/b} replacement stays a plain "&"
 ROOT="$(cd "$(dirname "$(readlink -f "$0")")" && pwd)"
@@ -35,7 +35,7 @@ fi
 mkdir -p "$RUN"
 if ! curl -sf -o /dev/null "${SERVER}AlveLix.exe.config"; then
     dotnet build "$ROOT/stubs/server/server.csproj" -nologo -v q >/dev/null
-    nohup dotnet "$ROOT/stubs/server/bin/Debug/net10.0/AlveLixServer.dll" "$PORT" "$RUN/server-data" \
+    ALVELIX_DBNAME="${ALVELIX_DBNAME:-alvelix}" nohup dotnet "$ROOT/stubs/server/bin/Debug/net10.0/AlveLixServer.dll" "$PORT" "$RUN/server-data" \
         >"$RUN/server.log" 2>&1 &
     echo $! >"$RUN/server.pid"
     for i in $(seq 1 60); do curl -sf -o /dev/null "${SERVER}AlveLix.exe.config" && break; sleep 1; done
@@ -88,6 +88,9 @@ if [ "$MODE" = "test" ]; then
 else
     set -- "$ENCODED"
 fi
+
+# ALVELIX_PRINT=1: only prepare, and print the argument (the tests start the program themselves)
+if [ "$ALVELIX_PRINT" = "1" ]; then printf '%s\n' "$1"; exit 0; fi
 
 # 5. the program, under a display
 if [ -n "$DISPLAY" ]; then

@@ -1286,7 +1286,7 @@ namespace AlveLix
             // The trailing separator makes the test match whole folder names only. Without it, a
             // base of C:\tmp would also accept C:\tmp2\a.txt, because that string starts with
             // "C:\tmp".
-            if (!root.EndsWith(Path.DirectorySeparatorChar.ToString()))
+            if (!root.EndsWith(Path.DirectorySeparatorChar.ToString()) && !root.EndsWith("\\"))
                 root += Path.DirectorySeparatorChar;
             string full = Path.GetFullPath(localFile);
             // The comparison ignores case because Windows paths are case-insensitive. A file

@@ -43,6 +43,7 @@ namespace AlveLixServer
         static long _contId = 900000;
         static int _approvalNo = 0;
         static readonly object _lock = new object();
+        static string _dbName;
         internal const string PbePassword = "AlveLixWire";   // clsDef.PBEWithMD5AndDES_PassWord
 
         static int Main(string[] args)
@@ -54,7 +55,8 @@ namespace AlveLixServer
             _files = Path.Combine(_data, "files");
             _connBase = Environment.GetEnvironmentVariable("ALVELIX_DB")
                         ?? "Server=/run/mysqld/mysqld.sock;Protocol=Unix;User ID=root;CharSet=utf8mb4;AllowUserVariables=true";
-            _conn = _connBase + ";Database=alvelix";
+            _dbName = Environment.GetEnvironmentVariable("ALVELIX_DBNAME") ?? "alvelix";
+            _conn = _connBase + ";Database=" + _dbName;
 
             LoadDatabase();
             PrepareFiles();
@@ -89,7 +91,7 @@ namespace AlveLixServer
             using (var c = new MySqlConnection(_connBase))
             {
                 c.Open();
-                Exec(c, "DROP DATABASE IF EXISTS alvelix; CREATE DATABASE alvelix CHARACTER SET utf8mb4 COLLATE utf8mb4_bin; USE alvelix;");
+                Exec(c, string.Format("DROP DATABASE IF EXISTS {0}; CREATE DATABASE {0} CHARACTER SET utf8mb4 COLLATE utf8mb4_bin; USE {0};", _dbName));
                 Exec(c, schema);
                 Exec(c, sample);
                 // law XML of the sample book: sample/xml/<statehistoryid>_<LAW|GLAW>.xml
