@@ -56,6 +56,11 @@ cat >browser.sh <<'EOF'
 echo "$*" >>"$(dirname "$0")/browser.log"
 EOF
 chmod +x browser.sh
+# the same for Internet Explorer, which the program starts by name ("IExplore.exe": downloadfile's result page), on the PATH
+mkdir -p bin
+printf '#!/bin/sh\n# Stand-in for IExplore.exe: records the address it was asked to open.\necho "$*" >>"%s/browser.log"\n' "$PWD" >bin/IExplore.exe
+chmod +x bin/IExplore.exe
+export PATH="$PWD/bin:$PATH"
 # hwpCompare.exe (outside program) stand-in: writes the arguments it got to hwpCompare.args.
 # Mono's Process.Start turns "c:\velvetix\exe\hwpCompare.exe" into /velvetix/exe/hwpCompare.exe.
 HWPCOMP='#!/bin/sh
@@ -74,6 +79,7 @@ if [ "$ALVELIX_PBE" = "1" ]; then
     CONFIG="${CONFIG}?pbe=1&amp;getQueryReqFile=1"
     XML="${XML/<\/metaXml>/  <PBEWithMD5AndDES>1</PBEWithMD5AndDES>
 </metaXml>}"
+    XML="${XML//\{SERVER\}AlveLix.exe.config\?/$CONFIG&amp;}"   # a meta's own ?SITE=.. joins the query
 fi
 XML="${XML//\{SERVER\}AlveLix.exe.config/$CONFIG}"
 XML="${XML//\{SERVER\}/$SERVER}"

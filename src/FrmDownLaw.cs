@@ -48,6 +48,15 @@ namespace AlveLix
         }
 
         /// <summary>
+        /// 경로의 Windows 구분자(\)를 실행 환경의 구분자로 바꾼다. Windows 에서는 그대로이고, Mono(Linux)에서는
+        /// 폴더 아래의 파일과 하위 폴더가 실제 폴더 안에 만들어져 합치기와 압축이 그 폴더를 읽을 수 있다.
+        /// </summary>
+        private static string osPath(string path)
+        {
+            return path.Replace('\\', Path.DirectorySeparatorChar);
+        }
+
+        /// <summary>
         /// Doubles single quotes so a value fits in a quoted SQL literal. null is passed through
         /// unchanged.
         /// </summary>
@@ -114,12 +123,12 @@ namespace AlveLix
                 if (folderBrowserDialog1.ShowDialog() == DialogResult.Cancel) { return; }
 
                 string saveFile = folderBrowserDialog1.SelectedPath;
-                _sFolder = string.Format("{0}\\{1}_{2}_{3}_{4}_{5}",
+                _sFolder = osPath(string.Format("{0}\\{1}_{2}_{3}_{4}_{5}",
                                        saveFile, clsDef.site, cComm.GetSysDate(),
                                        System.DateTime.Now.Hour.ToString(),
                                        System.DateTime.Now.Minute.ToString(),
                                        System.DateTime.Now.Second.ToString()
-                                       );
+                                       ));
                 if (!System.IO.Directory.Exists(_sFolder))
                 {
                     System.IO.Directory.CreateDirectory(_sFolder);
@@ -149,8 +158,8 @@ namespace AlveLix
                 this.Visible = true;
                 string sBookId = string.Empty;
 
-                _sOklistFile = string.Format("{0}\\oklist.txt", _sFolder);
-                _sumList = string.Format("{0}\\sumList.txt", _sFolder);
+                _sOklistFile = osPath(string.Format("{0}\\oklist.txt", _sFolder));
+                _sumList = osPath(string.Format("{0}\\sumList.txt", _sFolder));
                 string okListText = cComm.readFile(_sOklistFile);
 
                 clsCommon.WMsg("파일다운로드 작업중 마우스를 움직이시면 \r\r다운로드된 파일 포맷(편장절관조항호목단 정렬)이 잘못될 수 있습니다." +
@@ -184,7 +193,7 @@ namespace AlveLix
                     string sFolderName = sIds.Substring(sIds.IndexOf(";"));
                     sFolderName = sFolderName.removeImproperFileName().Replace(".", "");
                     sFolderName = sFolderName.Replace(";", "\\");
-                    _sFolderPath = _sFolder + sFolderName.Replace(" ", "");
+                    _sFolderPath = osPath(_sFolder + sFolderName.Replace(" ", ""));
                     if (!System.IO.Directory.Exists(_sFolderPath))
                     {
                         System.IO.Directory.CreateDirectory(_sFolderPath);
@@ -223,11 +232,11 @@ namespace AlveLix
 
                 // The default name for the merged file. It switches to .hwpx only when HWPX is
                 // enabled and the installed Hangul is at least the 2010 version.
-                string sTotalJunSaveFileName = string.Format("{0}\\{1}_전체규정{2}", _sFolder, sjunSave, ".hwp");
+                string sTotalJunSaveFileName = osPath(string.Format("{0}\\{1}_전체규정{2}", _sFolder, sjunSave, ".hwp"));
 
                 if (clsDef.HWPX && !(clsDef.hwpCurVersion < clsDef.HwpVersionNo.V2010))
                 {
-                    sTotalJunSaveFileName = string.Format("{0}\\{1}_전체규정{2}", _sFolder, sjunSave, ".hwpx");
+                    sTotalJunSaveFileName = osPath(string.Format("{0}\\{1}_전체규정{2}", _sFolder, sjunSave, ".hwpx"));
                 }
 
                 // Merge mode. The per-book downloads saved their HWP files into the run tree, and
@@ -326,7 +335,7 @@ namespace AlveLix
                     {
                         if (_frmSelectFormat.checkBoxX_DOCX.Checked)
                         {
-                            sTotalJunSaveFileName = string.Format("{0}\\{1}_전체규정.docx", _sFolder, sjunSave);
+                            sTotalJunSaveFileName = osPath(string.Format("{0}\\{1}_전체규정.docx", _sFolder, sjunSave));
                             // Message box mode 0x10 is passed before a Word or PDF export. The HWP
                             // save path does not set it.
                             axHwpCtrl_TOT.SetMessageBoxMode(0x00000010);
@@ -334,7 +343,7 @@ namespace AlveLix
                         }
                         else if (_frmSelectFormat.checkBoxX_PDF.Checked)
                         {
-                            sTotalJunSaveFileName = string.Format("{0}\\{1}_전체규정.pdf", _sFolder, sjunSave);
+                            sTotalJunSaveFileName = osPath(string.Format("{0}\\{1}_전체규정.pdf", _sFolder, sjunSave));
                             axHwpCtrl_TOT.SetMessageBoxMode(0x00000010);
                             axHwpCtrl_TOT.SaveAs(sTotalJunSaveFileName, "PDF", "");
                         }
@@ -344,11 +353,11 @@ namespace AlveLix
                             // is cleared with its content lost.
                             if (clsDef.HWPX && !(clsDef.hwpCurVersion < clsDef.HwpVersionNo.V2010))
                             {
-                                sTotalJunSaveFileName = string.Format("{0}\\{1}_전체규정{2}", _sFolder, sjunSave, ".hwpx");
+                                sTotalJunSaveFileName = osPath(string.Format("{0}\\{1}_전체규정{2}", _sFolder, sjunSave, ".hwpx"));
                             }
                             else
                             {
-                                sTotalJunSaveFileName = string.Format("{0}\\{1}_전체규정{2}", _sFolder, sjunSave, ".hwp");
+                                sTotalJunSaveFileName = osPath(string.Format("{0}\\{1}_전체규정{2}", _sFolder, sjunSave, ".hwp"));
                             }
                             axHwpCtrl_TOT.SaveAs(sTotalJunSaveFileName, "HWP", "");
 
@@ -358,11 +367,11 @@ namespace AlveLix
                     {
                         if (clsDef.HWPX && !(clsDef.hwpCurVersion < clsDef.HwpVersionNo.V2010))
                         {
-                            sTotalJunSaveFileName = string.Format("{0}\\{1}_전체규정{2}", _sFolder, sjunSave, ".hwpx");
+                            sTotalJunSaveFileName = osPath(string.Format("{0}\\{1}_전체규정{2}", _sFolder, sjunSave, ".hwpx"));
                         }
                         else
                         {
-                            sTotalJunSaveFileName = string.Format("{0}\\{1}_전체규정{2}", _sFolder, sjunSave, ".hwp");
+                            sTotalJunSaveFileName = osPath(string.Format("{0}\\{1}_전체규정{2}", _sFolder, sjunSave, ".hwp"));
                         }
                         axHwpCtrl_TOT.SaveAs(sTotalJunSaveFileName, "HWP", "");
                     }
@@ -384,7 +393,7 @@ namespace AlveLix
                 if (_frmSelectFormat.checkBoxX_zip.Checked)
                 {
 
-                    string[] sdFolderName = _sFolder.Split('\\');
+                    string[] sdFolderName = _sFolder.Split(Path.DirectorySeparatorChar);
                     Array.Reverse(sdFolderName);
                     // The zip takes the run folder's own name and is written inside that same
                     // folder.
@@ -619,7 +628,7 @@ namespace AlveLix
                                 axHwpCtrl_jun.Clear("1");
                                 textControl1.ResetContents();
                                 textControl1.Load(fnNew, TXTextControl.StreamType.RichTextFormat);
-                                localFilePath = string.Format("{0}\\{1}.pdf", _sFolderPath, sDocSaveFileName);
+                                localFilePath = osPath(string.Format("{0}\\{1}.pdf", _sFolderPath, sDocSaveFileName));
                                 textControl1.Save(localFilePath, TXTextControl.StreamType.AdobePDF);
                             }
                         }
@@ -684,7 +693,7 @@ namespace AlveLix
                         continue;
                     }
                     string byulTitle = cComm.contTitle(byulNode, false).removeImproperFileName();
-                    string byulFileName = string.Format("{0}\\{1}_{2}{3}", _sFolderPath, sLawSaveFileName, byulTitle, fi.Extension);
+                    string byulFileName = osPath(string.Format("{0}\\{1}_{2}{3}", _sFolderPath, sLawSaveFileName, byulTitle, fi.Extension));
 
                     // An empty return is treated as a failed download and logged. Encryption is
                     // still attempted on that path.
@@ -824,6 +833,7 @@ namespace AlveLix
                                  _sFolderPath,
                                  arrFile[0, i].removeImproperFileName());
                     }
+                    fileDownlaodsName = osPath(fileDownlaodsName);
 
                     labelItem1.Text += " " + fileDownlaodsName;
                     labelItem1.Refresh();
@@ -958,7 +968,7 @@ namespace AlveLix
             try
             {
                 string sDay = cComm.GetSysDate();
-                string sLogFile = string.Format("{0}\\{1}.log", LogFolder, sDay);
+                string sLogFile = osPath(string.Format("{0}\\{1}.log", LogFolder, sDay));
                 FileInfo logFilename = new FileInfo(sLogFile);
 
                 if (logFilename.Exists)

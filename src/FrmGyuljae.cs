@@ -1235,7 +1235,7 @@ namespace AlveLix
                 {
                     // Splitting on '\' and reversing puts the file name first. For example
                     // "C:\tmp\ab12.hwp" gives "ab12.hwp".
-                    string []fArray = file.Split(new char[]{'\\'});
+                    string []fArray = file.Split(new char[]{'\\', '/'});
                     Array.Reverse(fArray);
 
                     string fName = fArray[0]; 
@@ -1828,7 +1828,7 @@ namespace AlveLix
                 // With base "C:\Appr", "C:\Approval\x.hwp" fails because the test prefix is
                 // "C:\Appr\". A null or empty base means the current directory.
                 string basePath = Path.GetFullPath(string.IsNullOrEmpty(baseFolder) ? "." : baseFolder).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
-                string fullPath = Path.GetFullPath(filePath);
+                string fullPath = Path.GetFullPath(filePath.Replace('\\', Path.DirectorySeparatorChar));
                 return fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase);
             }
             catch (Exception)

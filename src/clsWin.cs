@@ -99,7 +99,8 @@ namespace AlveLix
 
             foreach (System.Diagnostics.Process proc in p)
             {
-                names += "\r" + proc.ProcessName;
+                // A process that ended since the list was taken has no name to read (Mono): skip it.
+                try { names += "\r" + proc.ProcessName; } catch (InvalidOperationException) { continue; }
 
                 // This ends editor processes that have no main window title (hidden automation
                 // instances) or whose title starts with this program's caption prefix. Editor

@@ -186,15 +186,26 @@ namespace HwpObjectLib
                 }
                 fmt = "TEXT";
             }
+            // a document file whose text is HTML (a form with named cells) opens as HTML
+            if ((fmt == "TEXT" || fmt == "") && data.TrimStart().StartsWith("<html", StringComparison.OrdinalIgnoreCase))
+                fmt = "HTML";
             if (fmt == "HTML")
             {
                 bool first = true;
-                foreach (object block in ParseHtml(data))
+                List<object[]> names = new List<object[]>();
+                foreach (object block in ParseHtml(data, names))
                 {
                     List<string[]> table = block as List<string[]>;
                     if (table != null)
                     {
                         HwpCtrlCode ctrl = InsertTable(table);
+                        // cells named <TD name="..">: table cell fields
+                        foreach (object[] n in names)
+                        {
+                            int cs, ce;
+                            if (n[0] == table && CellBounds(CellStarts(ctrl)[(int)n[1]][(int)n[2]], out cs, out ce))
+                                ctrls.Add(new HwpCtrlCode(this, "cell", cs, ce) { FieldName = (string)n[3], Table = ctrl });
+                        }
                         caret = Math.Min(ctrl.End + 1, text.Length);
                     }
                     else
@@ -242,8 +253,8 @@ namespace HwpObjectLib
             return html.ToString();
         }
 
-        /// <summary>Paragraphs (string) and tables (rows of cell texts) of an HTML text.</summary>
-        private static List<object> ParseHtml(string html)
+        /// <summary>Paragraphs (string) and tables (rows of cell texts) of an HTML text; names: {table, row, column, name} of named cells.</summary>
+        private static List<object> ParseHtml(string html, List<object[]> names)
         {
             html = Regex.Replace(html, "<!--[\\s\\S]*?-->|<(head|style|script)[^>]*>[\\s\\S]*?</\\1\\s*>", "", RegexOptions.IgnoreCase);
             List<object> blocks = new List<object>();
@@ -301,6 +312,8 @@ namespace HwpObjectLib
                             if (!close)
                             {
                                 if (row == null) row = new List<string>();
+                                Match name = Regex.Match(m.Value, "\\bname\\s*=\\s*[\"']?([^\"'\\s>]+)", RegexOptions.IgnoreCase);
+                                if (name.Success) names.Add(new object[] { table, table.Count, row.Count, name.Groups[1].Value });
                                 cell = new StringBuilder();
                             }
                         }

@@ -23,9 +23,23 @@ INSERT INTO TBM_FILE (FILEID, SERVERFILE, PCFILENAME, FILETYPE, FILESIZE, REGDT)
  (5002, '5002.hwp', '복무규정_전문.hwp', 'hwp', 0, '2023-03-01 00:00:00');
 INSERT INTO TB_LM_RULEFILE (FILEID, STATEHISTORYID, BOOKID, CONTID, FILECD, STATECD, SERVERFILE, PCFILENAME, PDFFILE, FILETYPE, UPDT) VALUES
  (5001, 10021, 1002, 1500, 'BYUL', '1000', '5001.hwp', '별표1_휴가일수표.hwp', '', 'hwp', '2025-01-10'),
- (5002, 10011, 1001, NULL, 'JUN', '5000', '5002.hwp', '복무규정_전문.hwp', '', 'hwp', '2023-03-01');
+ (5002, 10011, 1001, NULL, 'JUN', '5000', '5002.hwp', '복무규정_전문.hwp', '', 'hwp', '2023-03-01'),
+ (5003, 10001, 1000, NULL, 'JUN', '7000', '5002.hwp', '복무규정_제정.hwp', '', 'hwp', '2020-01-01');
 
--- parameters kept by id: books to download (downlaw), file list (downloadfile), draft page (gianinfodb)
+-- the promulgation text (공포문) of the current book (promul)
+INSERT INTO TBM_FILE (FILEID, SERVERFILE, PCFILENAME, FILETYPE, FILESIZE, REGDT) VALUES
+ (5090, '5090.hwp', '복무규정_공포문.hwp', 'hwp', 0, '2025-01-15 00:00:00');
+INSERT INTO TB_LM_RULEFILE (FILEID, STATEHISTORYID, BOOKID, CONTID, FILECD, STATECD, SERVERFILE, PCFILENAME, PDFFILE, FILETYPE, UPDT) VALUES
+ (5090, 10021, 1002, NULL, 'GONGPOMUN', '1000', '5090.hwp', '복무규정_공포문.hwp', '', 'hwp', '2025-01-15');
+
+-- the reasons for the revision (제·개정이유) of the current book (fileview REA, the reasons part of AN)
+INSERT INTO TBM_FILE (FILEID, SERVERFILE, PCFILENAME, FILETYPE, FILESIZE, REGDT) VALUES
+ (5091, '5091.hwp', '복무규정_개정이유.hwp', 'hwp', 0, '2025-01-10 00:00:00');
+INSERT INTO TB_LM_RULEFILE (FILEID, STATEHISTORYID, BOOKID, CONTID, FILECD, STATECD, SERVERFILE, PCFILENAME, PDFFILE, FILETYPE, UPDT) VALUES
+ (5091, 10021, 1002, NULL, 'REA', '1000', '5091.hwp', '복무규정_개정이유.hwp', '', 'hwp', '2025-01-10');
+
+-- parameters kept by id: books to download (downlaw: "<bookid><form: N structured, else files>;<folder>;<folder>@@..."),
+-- file list (downloadfile), draft page (gianinfodb)
 INSERT INTO TB_LM_ALLDOWN (DID, PARAM) VALUES
- ('1', '1001@@1002'),
+ ('1', '1001N;규정;총무@@1000F;규정;연혁'),
  ('2', '5001.hwp@@5002.hwp');

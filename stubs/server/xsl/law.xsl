@@ -1,9 +1,10 @@
 <?xml version="1.0" encoding="utf-8"?>
 <!-- Stand-in for the server's XSL files (getContHtml, XslCONT, XslVIEW, dllcont4Hwp, dllNewJoBuchickXsl,
      dllAllRev4SinGu): renders a law XML, or a part of one, as plain HTML in euc-kr, the current text only
-     (in a comparison XML the <new> side). -->
+     (in a comparison XML the <new> side). The output is named cp949, the superset of euc-kr with the same bytes:
+     Mono's euc-kr encoder fails when an XSL transform flushes it. -->
 <xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform">
-  <xsl:output method="html" encoding="euc-kr" indent="no" />
+  <xsl:output method="html" encoding="cp949" indent="no" />
   <xsl:param name="ImageURL" />
   <xsl:template match="/">
     <html><head><meta http-equiv="Content-Type" content="text/html; charset=euc-kr" /></head>
