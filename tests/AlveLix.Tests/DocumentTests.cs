@@ -14,31 +14,6 @@ namespace AlveLix.Tests
 {
     public class DocumentTests
     {
-        static object Field(object o, string name) =>
-            o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-
-        static void Call(object o, string name) =>
-            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
-
-        /// <summary>Harness.Begin again in this process: clsFirst's start fills the static jun table once a process.</summary>
-        static void Begin(string exeform, string arg = "")
-        {
-            clsDef.dtJun = new System.Data.DataTable();
-            try { Harness.Begin(exeform, arg); }
-            catch (InvalidOperationException) { Thread.Sleep(500); Harness.Begin(exeform, arg); }   // a process ended while listed
-        }
-
-        /// <summary>
-        /// Program's progress windows made anew on this UI thread, as Program.Main makes them on its own: a window of a
-        /// thread that has ended (an earlier test's) would never answer.
-        /// </summary>
-        static void NewProgressWindows()
-        {
-            var program = typeof(clsFirst).Assembly.GetType("AlveLix.Program");
-            program.GetField("_fProc", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new FrmProgress());
-            program.GetField("progress", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new FrmProgress2());
-        }
-
         /// <summary>Answers the message boxes (Return: Yes / OK) whose titles contain one of the texts, while work runs.</summary>
         static void Answering(string[] titles, Action work)
         {
@@ -64,7 +39,7 @@ namespace AlveLix.Tests
         /// </summary>
         static string FileView(string exeform, string filecd, Action<FrmFileView, IHwpObject> more = null)
         {
-            Begin(exeform, filecd);
+            Harness.Begin(exeform, filecd);
             clsDef.filecd = exeform == "BYUL" ? "BYUL" : new clsCommon().getMeatXml("filecd").ToUpper();
             return HwpForm(() => new FrmFileView(), more == null ? (Action<Form, IHwpObject>)null : (f, hwp) => more((FrmFileView)f, hwp));
         }
@@ -75,13 +50,12 @@ namespace AlveLix.Tests
             string text = null;
             Harness.Ui(() =>
             {
-                NewProgressWindows();
                 var f = make();
                 bool shown = false;
                 f.Shown += (s, e) => shown = true;   // after the form's own Shown, which builds the document
                 f.Show();
                 Assert.True(Harness.Pump(() => shown), "the document was not built");
-                var hwp = ((clsWin.hwpAuto)Field(f, "hwp1")).axHwpCtrl1_auto;
+                var hwp = Harness.Field<clsWin.hwpAuto>(f, "hwp1").axHwpCtrl1_auto;
                 text = hwp.GetTextFile("TEXT", "");
                 more?.Invoke(f, hwp);
                 f.Close();
@@ -101,8 +75,8 @@ namespace AlveLix.Tests
             string refreshed = null;
             string text = FileView("fileview", "JUN", (f, hwp) =>
             {
-                ((DevComponents.DotNetBar.CheckBoxItem)Field(f, "checkBoxItem_별표포함4jun")).Checked = true;
-                Call(f, "buttonItem_jun_Click");
+                Harness.Field<DevComponents.DotNetBar.CheckBoxItem>(f, "checkBoxItem_별표포함4jun").Checked = true;
+                Harness.Click(f, "buttonItem_jun_Click");
                 refreshed = hwp.GetTextFile("TEXT", "");
             });
             Assert.Contains("제 3 조 (근무시간) " + New3, text);
@@ -114,16 +88,19 @@ namespace AlveLix.Tests
         }
 
         [Fact]
-        public void Sin_comparison_table_sets_old_beside_new_wording_and_is_saved_to_the_server_once()
+        public void Sin_comparison_table_sets_old_beside_new_wording_is_saved_to_the_server_once_and_deleted()
         {
-            string first = null, second = null;
+            string first = null, second = null, stored = null, deleted = null;
             string text = FileView("fileview", "SIN", (f, hwp) =>
-                Answering(new[] { "서버로 저장", "서버로저장", "파일저장" }, () =>
+                Answering(new[] { "서버로 저장", "서버로저장", "파일저장", "신구대비표" }, () =>
                 {
-                    Call(f, "buttonItem_서버로저장_Click");
+                    Harness.Click(f, "buttonItem_서버로저장_Click");
                     first = new clsCommon().getServerFileNameByStateHistoryId(clsDef.BookInfo.stateHistoryId, "SIN");
-                    Call(f, "buttonItem_서버로저장_Click");   // asks to overwrite, and keeps the file's id
+                    Harness.Click(f, "buttonItem_서버로저장_Click");   // asks to overwrite, and keeps the file's id
                     second = new clsCommon().getServerFileNameByStateHistoryId(clsDef.BookInfo.stateHistoryId, "SIN");
+                    stored = Harness.ServerFile(second);
+                    Harness.Click(f, "buttonItem_삭제_Click");   // and the delete takes it off the server again
+                    deleted = new clsCommon().getServerFileNameByStateHistoryId(clsDef.BookInfo.stateHistoryId, "SIN");
                 }));
             Assert.Contains(Old3 + "\t" + New3, text);
             Assert.Contains("(신 설)\t" + New4_2, text);
@@ -131,7 +108,8 @@ namespace AlveLix.Tests
             // the server keeps it as the SIN file of the state history (TB_LM_RULEFILE / TBM_FILE)
             Assert.NotEqual("", first);
             Assert.Equal(first, second);
-            Assert.Contains(Old3 + "\t" + New3, Harness.ServerFile(first));
+            Assert.Contains(Old3 + "\t" + New3, stored);
+            Assert.Equal("", deleted);
         }
 
         [Fact]
@@ -140,7 +118,7 @@ namespace AlveLix.Tests
             string history = null;
             FileView("fileview", "SIN", (f, hwp) =>
             {
-                Call(f, "buttonItem_이력보기_Click");
+                Harness.Click(f, "buttonItem_이력보기_Click");
                 history = hwp.GetTextFile("TEXT", "");
             });
             Assert.Contains("현 행\t입안\t비 고", history);
@@ -174,10 +152,10 @@ namespace AlveLix.Tests
         [Fact]
         public void Prtlaw_and_fileview4down_show_the_full_text_with_the_annex()
         {
-            Begin("prtlaw");
+            Harness.Begin("prtlaw");
             clsDef.prtMokcha4Save = false;
             string prt = HwpForm(() => new FrmDown());
-            Begin("fileview4down", "JUN");
+            Harness.Begin("fileview4down", "JUN");
             clsDef.filecd = new clsCommon().getMeatXml("filecd");
             string down = HwpForm(() => new FrmDown());
             foreach (string text in new[] { prt, down })
@@ -203,7 +181,7 @@ namespace AlveLix.Tests
         [Fact]
         public void Blanksin_sets_the_current_articles_beside_an_empty_column()
         {
-            Begin("blanksin");
+            Harness.Begin("blanksin");
             string text = HwpForm(() => new FrmBlankSinGu());
             Assert.Contains("제 3 조 (근무시간)\n" + New3 + "\n② 점심시간은 정오부터 오후 1시까지로 한다.\t\t", text.Replace("\r", ""));
             Assert.DoesNotContain(Old3, text);

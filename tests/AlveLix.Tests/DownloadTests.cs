@@ -24,9 +24,6 @@ namespace AlveLix.Tests
     [TestCaseOrderer("AlveLix.Tests.ByMethodName", "AlveLix.Tests")]
     public class DownloadTests
     {
-        static T Field<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(o);
-
         static string Run(string name) => Path.Combine(Harness.RunDir, name);
 
         static string Text(string file) => File.ReadAllText(file, Encoding.UTF8);
@@ -53,21 +50,13 @@ namespace AlveLix.Tests
                 return c.DownloadString(Harness.Server + "getXmlstatehistoryid?statehistoryid=" + statehistoryid + "&lawgbn=" + lawgbn);
         }
 
-        /// <summary>Harness.Begin; the program's start can run only once at a time in this process.</summary>
-        static void Begin(string exeform)
-        {
-            clsDef.dtJun = new System.Data.DataTable();
-            try { Harness.Begin(exeform); }
-            catch (InvalidOperationException) { System.Threading.Thread.Sleep(500); Harness.Begin(exeform); }
-        }
-
         /// <summary>
         /// Runs downlaw as Program.Main opens it: the format dialog answered by choose, the folder dialog by the
         /// folder, the other message boxes by OK (their texts returned).
         /// </summary>
         static List<string> DownLaw(string folder, Action<FrmSelectFormat> choose)
         {
-            Begin("downlaw");
+            Harness.Begin("downlaw");
             var cComm = new clsCommon();
             clsDef.bookids = cComm.getMeatXml("bookid");
             clsDef.did = cComm.getMeatXml("bookid");
@@ -76,7 +65,7 @@ namespace AlveLix.Tests
             Harness.Ui(() =>
             {
                 var f = new FrmDownLaw();
-                Field<FolderBrowserDialog>(f, "folderBrowserDialog1").SelectedPath = folder;
+                Harness.Field<FolderBrowserDialog>(f, "folderBrowserDialog1").SelectedPath = folder;
                 var timer = new Timer { Interval = 300 };
                 timer.Tick += (s, e) =>
                 {
@@ -86,7 +75,7 @@ namespace AlveLix.Tests
                         if (o is FrmSelectFormat sf)
                         {
                             choose(sf);
-                            Field<Button>(sf, "buttonX_OK").PerformClick();
+                            Harness.Field<Button>(sf, "buttonX_OK").PerformClick();
                         }
                         else
                         {

@@ -29,23 +29,6 @@ namespace AlveLix.Tests
             return Directory.GetDirectories(Posts).Where(d => !before.Contains(d)).OrderBy(d => d).ToList();
         }
 
-        /// <summary>Harness.Begin again in this process: the start-up table getExeForm builds is made afresh, as in a new process.</summary>
-        static string Begin(string exeform)
-        {
-            clsDef.dtJun = new System.Data.DataTable();
-            return Harness.Begin(exeform);
-        }
-
-        /// <summary>
-        /// Program's progress windows made on this UI thread, as Program.Main has them on its own: made on an earlier
-        /// test's thread, which has ended, they would block the forms that show or hide them.
-        /// </summary>
-        static void ProgramWindows()
-        {
-            Program._fProc = new FrmProgress();
-            Program.progress = new FrmProgress2();
-        }
-
         static string Read(string path) => File.ReadAllText(path, Encoding.UTF8);
 
         static string Fields(string post) => Read(Path.Combine(post, "_fields.txt"));
@@ -53,18 +36,13 @@ namespace AlveLix.Tests
         /// <summary>The text of the Hangul document a form shows (its hwp1 automation object).</summary>
         static HwpObjectLib.IHwpObject Hwp(Form f)
         {
-            var hwp = (clsWin.hwpAuto)f.GetType().GetField("hwp1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            var hwp = Harness.Field<clsWin.hwpAuto>(f, "hwp1");
             return hwp.axHwpCtrl1_auto;
-        }
-
-        static void Click(Form f, string handler)
-        {
-            f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { f, EventArgs.Empty });
         }
 
         static bool ItemVisible(Form f, string item)
         {
-            return ((DevComponents.DotNetBar.BaseItem)f.GetType().GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Visible;
+            return Harness.Field<DevComponents.DotNetBar.BaseItem>(f, item).Visible;
         }
 
         /// <summary>Closes the message boxes with these titles as they open (on the UI thread); returns the titles it closed.</summary>
@@ -163,22 +141,21 @@ namespace AlveLix.Tests
         [Fact]
         public void Checklist_is_filled_before_the_approval()
         {
-            Begin("RULEGIAN");
+            Harness.Begin("RULEGIAN");
             clsDef.metaXml = clsDef.metaXml.Replace("</metaXml>", "<CHKYN>Y</CHKYN></metaXml>");
             File.Delete(BrowserLog);
             string shown = null, saved = null;
             Harness.Ui(() =>
             {
-                ProgramWindows();
                 var t = new Timer { Interval = 200 };
                 t.Tick += (s, e) =>
                 {
                     var chk = Application.OpenForms.OfType<FrmGianAttatch>().FirstOrDefault();
-                    if (chk == null || chk.GetType().GetField("hwp1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(chk) == null) return;
+                    if (chk == null || Harness.Field<object>(chk, "hwp1") == null) return;
                     shown = Hwp(chk).GetTextFile("TEXT", "");
                     if (shown.Trim() == "") return;   // not opened yet
                     t.Stop();
-                    Click(chk, "buttonItem_상신new_Click");
+                    Harness.Click(chk, "buttonItem_상신new_Click");
                     saved = chk._savedFile;
                 };
                 t.Start();
@@ -196,12 +173,11 @@ namespace AlveLix.Tests
         [Fact]
         public void Suitgian_refuses_a_file_name_outside_the_approval_folder()
         {
-            Begin("SUITGIAN");
+            Harness.Begin("SUITGIAN");
             clsDef.metaXml = clsDef.metaXml.Replace("pcfile=\"복무규정_전문.hwp\"", "pcfile=\"..\\gian_outside.hwp\"");
             foreach (string f in Directory.GetFiles(Harness.RunDir, "approval*별표1_휴가일수표.hwp")) File.Delete(f);
             Harness.Ui(() =>
             {
-                ProgramWindows();
                 var f = new FrmGyuljae("SUITGIAN");
                 f.Show();
                 Assert.True(Harness.Pump(() => f.IsDisposed, 60));
@@ -217,20 +193,19 @@ namespace AlveLix.Tests
         [Fact]
         public void FormGian_signs_and_submits_the_draft()
         {
-            Assert.Equal("formGian", Begin("formGian"));
+            Assert.Equal("formGian", Harness.Begin("formGian"));
             Directory.CreateDirectory(Posts);
             var before = new HashSet<string>(Directory.GetDirectories(Posts));
             List<string> answered = null;
             Harness.Ui(() =>
             {
-                ProgramWindows();
                 var f = new FrmGian();
                 f.Show();
                 Harness.Pump(() => false, 2);
                 Assert.Contains("2025-001", Hwp(f).GetTextFile("TEXT", ""));
                 answered = AnswerBoxes("서명확인");
-                Click(f, "buttonItem_승인_Click");
-                Click(f, "buttonItem_상신new_Click");
+                Harness.Click(f, "buttonItem_승인_Click");
+                Harness.Click(f, "buttonItem_상신new_Click");
                 Assert.True(f.IsDisposed);
             });
             Assert.Equal(new[] { "서명확인" }, answered);
@@ -247,18 +222,17 @@ namespace AlveLix.Tests
         [Fact]
         public void FormGian_rejects_the_draft()
         {
-            Begin("formGian");
+            Harness.Begin("formGian");
             clsDef.metaXml = clsDef.metaXml.Replace("gbn=\"sangsin\" sabun=\"A001\"", "gbn=\"approve\" sabun=\"B002\"");
             Directory.CreateDirectory(Posts);
             var before = new HashSet<string>(Directory.GetDirectories(Posts));
             Harness.Ui(() =>
             {
-                ProgramWindows();
                 var f = new FrmGian();
                 f.Show();
                 Harness.Pump(() => false, 2);
                 Assert.True(ItemVisible(f, "buttonItem_reject"));
-                Click(f, "buttonItem_reject_Click");
+                Harness.Click(f, "buttonItem_reject_Click");
                 Assert.True(f.IsDisposed);
             });
             string post = Directory.GetDirectories(Posts).Single(d => !before.Contains(d));
@@ -272,11 +246,10 @@ namespace AlveLix.Tests
         [Fact]
         public void Attachfile_shows_the_attached_file_read_only()
         {
-            Assert.Equal("attachfile", Begin("attachfile"));
+            Assert.Equal("attachfile", Harness.Begin("attachfile"));
             Assert.Equal("0", clsDef.attachfilemode);
             Harness.Ui(() =>
             {
-                ProgramWindows();
                 var f = new FrmGian();
                 f.Show();
                 Harness.Pump(() => false, 2);
@@ -293,12 +266,11 @@ namespace AlveLix.Tests
         [Fact]
         public void Promul_shows_the_promulgation_text()
         {
-            Assert.Equal("promul", Begin("promul"));
+            Assert.Equal("promul", Harness.Begin("promul"));
             clsDef.filecd = new clsCommon().getMeatXml("filecd").ToUpper();   // as Program.Main
             Assert.Equal("GONGPOMUN", clsDef.filecd);
             Harness.Ui(() =>
             {
-                ProgramWindows();
                 var f = new FrmFileView();
                 f.Show();
                 Assert.True(Harness.Pump(() => f.Text.StartsWith("공포문") && Hwp(f).GetTextFile("TEXT", "").Contains("공포한다"), 30));

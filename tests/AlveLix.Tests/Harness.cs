@@ -116,6 +116,7 @@ namespace AlveLix.Tests
             Environment.CurrentDirectory = RunDir;
             System.Net.ServicePointManager.DefaultConnectionLimit = 1000;   // AlveLix.exe.config's setting
             clsDef.velvetixDrive = "c:";
+            clsDef.dtJun = new System.Data.DataTable();   // getExeForm fills it once a process
             return new clsFirst().getExeForm(new[] { meta });
         }
 
@@ -123,13 +124,27 @@ namespace AlveLix.Tests
         internal static void Ui(Action work, int seconds = 120)
         {
             Exception error = null;
-            var t = new Thread(() => { try { work(); } catch (Exception ex) { error = ex; } }) { IsBackground = true };
+            var t = new Thread(() =>
+            {
+                // Program's progress windows made on this thread, as Program.Main has them on its own: made on an
+                // earlier test's thread, which has ended, they would block the forms that show or hide them.
+                Program._fProc = new FrmProgress();
+                Program.progress = new FrmProgress2();
+                try { work(); } catch (Exception ex) { error = ex; }
+            }) { IsBackground = true };
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
             bool done = t.Join(seconds * 1000);
             Assert.True(done, "the window did not finish within " + seconds + " s (a message box open?): " + Xdotool("search --onlyvisible --name ."));
             if (error != null) throw new Exception("UI work failed", error);
         }
+
+        internal static T Field<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).GetValue(o);
+
+        /// <summary>Runs a form's event handler, as its button or menu item does.</summary>
+        internal static void Click(object o, string handler) =>
+            o.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).Invoke(o, new object[] { o, EventArgs.Empty });
 
         /// <summary>Shows the form and pumps its messages until the condition holds or time runs out.</summary>
         internal static bool Pump(Func<bool> until, int seconds = 60)

@@ -15,10 +15,8 @@ namespace AlveLix.Tests
 
         public ServerCallTests()
         {
-            clsDef.dtJun = new System.Data.DataTable();
             // a start that reads the config and the book (check returns before them); no window is opened here
-            try { Harness.Begin("approval"); }
-            catch (InvalidOperationException) { System.Threading.Thread.Sleep(500); Harness.Begin("approval"); }
+            Harness.Begin("approval");
         }
 
         [Fact]
