@@ -5,6 +5,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using HwpObjectLib;
@@ -183,7 +184,8 @@ namespace AlveLix.Tests
         {
             Harness.Begin("blanksin");
             string text = HwpForm(() => new FrmBlankSinGu());
-            Assert.Contains("제 3 조 (근무시간)\n" + New3 + "\n② 점심시간은 정오부터 오후 1시까지로 한다.\t\t", text.Replace("\r", ""));
+            // the new column (and the remarks column, where FrmFileView turned it on) stays empty
+            Assert.Matches("제 3 조 \\(근무시간\\)\n" + Regex.Escape(New3) + "\n② 점심시간은 정오부터 오후 1시까지로 한다\\.\t+\n제 4 조", text.Replace("\r", ""));
             Assert.DoesNotContain(Old3, text);
         }
     }
