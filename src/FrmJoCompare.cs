@@ -891,7 +891,8 @@ namespace AlveLix
 		/// </summary>
 		private void dataGridViewX1_CellEnter(object sender, DataGridViewCellEventArgs e)
 		{
-			if (this.dataGridViewX1.Rows.Count == 1 || this.dataGridViewX1.CurrentRow == null || this.dataGridViewX1.CurrentRow.IsNewRow)
+			// Mono enters the first row while Rows.Add is still adding it, before its values are set.
+			if (this.dataGridViewX1.Rows.Count == 1 || this.dataGridViewX1.CurrentRow == null || this.dataGridViewX1.CurrentRow.IsNewRow || this.dataGridViewX1.CurrentRow.Cells["contid"].Value == null)
 			{
 				return;
 			}

@@ -66,7 +66,7 @@ namespace AlveLix
         {
             string sName = string.Empty;
             for (XmlNode p = cont.ParentNode; p != null && p != _JoNode; p = p.ParentNode)
-                sName = cComm.HNAME(p.Name) + cComm.getNodeAttVal(p, clsDef.attr.contno) + " " + sName;
+                sName = cComm.NodeHNAME(p.Name) + cComm.getNodeAttVal(p, clsDef.attr.contno) + " " + sName;
 
             if (sName == "") sName = cComm.HNAME(_JoNode.Name) + " 본문";
             return sName.Trim();

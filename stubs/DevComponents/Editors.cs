@@ -68,6 +68,35 @@ namespace DevComponents.Editors.DateTimeAdv
             }
         }
 
+        // The DateTimePicker underneath stops at 9998-12-31; the value itself may be any DateTime
+        // (9999-12-31 is "no end date"): a value outside the picker's range is kept here.
+        DateTime? _outside;
+        bool _setting;
+
+        public new DateTime Value
+        {
+            get { return _outside ?? base.Value; }
+            set
+            {
+                DateTime old = Value;
+                _setting = true;
+                try
+                {
+                    _outside = value < MinDate || value > MaxDate ? value : (DateTime?)null;
+                    base.Value = _outside == null ? value : (value > MaxDate ? MaxDate : MinDate);
+                }
+                finally { _setting = false; }
+                if (old != Value) base.OnValueChanged(EventArgs.Empty);
+            }
+        }
+
+        protected override void OnValueChanged(EventArgs eventargs)
+        {
+            if (_setting) return;
+            _outside = null;
+            base.OnValueChanged(eventargs);
+        }
+
         public void BeginInit() { }
         public void EndInit() { }
     }

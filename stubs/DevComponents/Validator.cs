@@ -118,7 +118,9 @@ namespace DevComponents.DotNetBar.Validator
 
         void Show(Control c, ValidatorBase failed)
         {
-            ErrorProvider?.SetError(c, failed == null ? "" : failed.ErrorMessage);
+            // The form's ErrorProvider icon is a resource; left out (null) it shows nothing, and Mono's
+            // ErrorProvider fails on a null icon.
+            if (ErrorProvider?.Icon != null) ErrorProvider.SetError(c, failed == null ? "" : failed.ErrorMessage);
             Highlighter?.SetHighlightColor(c, failed == null ? eHighlightColor.None : failed.HighlightColor);
         }
     }

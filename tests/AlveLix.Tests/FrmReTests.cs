@@ -1,0 +1,537 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+
+namespace AlveLix.Tests
+{
+    /// <summary>FrmRe (exeform alvelix), the rule editor, and the tools it opens, as Program.Main starts it.</summary>
+    public class FrmReTests
+    {
+        /// <summary>Messages the program showed during the work (closed at once).</summary>
+        static readonly List<string> Messages = new List<string>();
+
+        /// <summary>Answers for the next question boxes (OK, Yes ...); a box without one is closed.</summary>
+        static readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
+
+        /// <summary>Starts exeform alvelix, opens FrmRe, waits for the rule's tree, then runs the work on the window.</summary>
+        static void Re(Action<FrmRe> work)
+        {
+            clsDef.dtJun = new System.Data.DataTable();   // as in a new process: getExeForm builds it once
+            Assert.Equal("alvelix", Harness.Begin("alvelix"));
+            Harness.Ui(() =>
+            {
+                Messages.Clear();
+                Answers.Clear();
+                // as in a new process: the progress windows belong to this (the UI) thread
+                Program._fProc = new FrmProgress();
+                Program.progress = new FrmProgress2();
+                // Mono's WindowsFormsSynchronizationContext posts through one control made on the first UI thread
+                var post = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+                if (post != null) { var c = new Control(); c.CreateControl(); post.SetValue(null, c); }
+                var boxes = new Timer { Interval = 200 };
+                boxes.Tick += (s, e) => CloseMessageBoxes();
+                boxes.Start();
+                var f = new FrmRe();
+                try
+                {
+                    f.Show();
+                    Assert.True(Harness.Pump(() => f.cLaw != null && f.advTree1.Nodes.Count > 0), "no tree");
+                    work(f);
+                }
+                finally { boxes.Stop(); f.Close(); f.Dispose(); }
+            }, 180);
+        }
+
+        static void CloseMessageBoxes()
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name.Contains("MessageBox")).ToList())
+            {
+                var text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                Messages.Add(box.Text + ": " + text?.GetValue(box));
+                if (Answers.Count > 0) box.DialogResult = Answers.Dequeue(); else box.Close();
+            }
+        }
+
+        /// <summary>Drives the dialog of type T when it is open (a user at the dialog), once.</summary>
+        static void OnDialog<T>(Action<T> drive, Func<T, bool> ready = null) where T : Form
+        {
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var d = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                if (d == null || (ready != null && !ready(d))) return;
+                t.Stop();
+                try { drive(d); }
+                catch (Exception ex) { Messages.Add("driving " + typeof(T).Name + " failed: " + ex); d.Close(); }
+            };
+            t.Start();
+        }
+
+        static object Member(object o, string name)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return f.GetValue(o);
+            }
+            throw new MissingMemberException(o.GetType().Name, name);
+        }
+
+        /// <summary>Clicks a toolbar button of FrmRe (its tool strip item, as the mouse does).</summary>
+        static void Click(FrmRe f, string button)
+        {
+            ((ToolStripItem)Member(Member(f, button), "host")).PerformClick();
+        }
+
+        /// <summary>Calls a handler of a dialog (its button's Click).</summary>
+        static void Call(Form d, string handler)
+        {
+            d.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Invoke(d, new object[] { d, EventArgs.Empty });
+        }
+
+        static DevComponents.AdvTree.Node Select(FrmRe f, string contid)
+        {
+            var n = f.advTree1.FindNodeByDataKey(contid);
+            Assert.NotNull(n);
+            f.advTree1.SelectedNode = n;
+            return n;
+        }
+
+        static XmlNode Law(string xPath) => clsLaw.dcLaw.root.SelectSingleNode(xPath);
+        static XmlNode GLaw(string xPath) => clsLaw.dcGLaw.root.SelectSingleNode(xPath);
+        static string Att(XmlNode n, string name) => n?.Attributes[name]?.Value;
+        static void NoMessages() => Assert.True(Messages.Count == 0, string.Join("\n", Messages));
+
+        [Fact]
+        public void Window_shows_the_rules_tree()
+        {
+            Re(f =>
+            {
+                Assert.Equal("복무규정", f.advTree1.Nodes[0].Text);
+                Assert.Contains("복무규정", f.Text);
+                Assert.Equal("제4조의2(유연근무)", Select(f, "1320").Text);
+                NoMessages();
+            });
+        }
+
+        [Fact]
+        public void Revision_cancel_and_revise_all_change_the_xml_and_the_tree()
+        {
+            Re(f =>
+            {
+                // 개정: 제1조 gets a new current version, the old one ends at this revision
+                Select(f, "1110");
+                Click(f, "개정r");
+                NoMessages();
+                var old = Law("descendant::jo[@contid='1110']");
+                Assert.Equal("2", Att(old, "endcha"));
+                var rev = Law("descendant::jo[@bcontid='1110' and @endcha='9999']");
+                Assert.Equal("3", Att(rev, "startcha"));
+                string newId = Att(rev, "contid");
+                Assert.NotNull(GLaw("descendant::jo[@contid='" + newId + "']/new"));
+                Assert.Equal(newId, Att((XmlNode)f.advTree1.SelectedNode.Tag, "contid"));
+                Assert.NotNull(f.advTree1.FindNodeByDataKey(newId));
+
+                // 개정취소: back to one current 제1조
+                Click(f, "개정취소r");
+                NoMessages();
+                Assert.Null(Law("descendant::jo[@contid='" + newId + "']"));
+                Assert.Equal("9999", Att(Law("descendant::jo[@contid='1110']"), "endcha"));
+                Assert.Null(f.advTree1.FindNodeByDataKey(newId));
+
+                // 전부개정 of 제2조
+                Select(f, "1120");
+                Click(f, "전부개정r");
+                NoMessages();
+                var all = Law("descendant::jo[@bcontid='1120' and @endcha='9999']");
+                Assert.NotNull(all);
+                Assert.NotNull(f.advTree1.FindNodeByDataKey(Att(all, "contid")));
+            });
+        }
+
+        [Fact]
+        public void Delete_and_delete_mark_change_the_xml_and_the_tree()
+        {
+            Re(f =>
+            {
+                // 삭제 of an article of an earlier revision: a current copy marked deleted, ending at this revision
+                Select(f, "1120");
+                Click(f, "삭제r");
+                NoMessages();
+                var del = Law("descendant::jo[@bcontid='1120' and @curstate='delete']");
+                Assert.Equal("3", Att(del, "endcha"));
+                Assert.Equal("delete", Att(GLaw("descendant::jo[@contid='" + Att(del, "contid") + "']"), "curstate"));
+
+                // 삭제 of an article added in this revision: gone from both documents and the tree
+                Select(f, "1320");
+                Click(f, "삭제r");
+                NoMessages();
+                Assert.Null(Law("descendant::jo[@contid='1320']"));
+                Assert.Null(GLaw("descendant::jo[@contid='1320']"));
+                Assert.Null(f.advTree1.FindNodeByDataKey("1320"));
+
+                // 삭제표시
+                Select(f, "1220");
+                Click(f, "삭제표시r");
+                NoMessages();
+                var mark = Law("descendant::jo[@bcontid='1220' and @endcha='9999']");
+                Assert.Equal("deletemark", Att(mark, "curstate"));
+                Assert.Equal("deletemark", f.advTree1.FindNodeByDataKey(Att(mark, "contid")).Tag is XmlNode t ? Att(t, "curstate") : null);
+            });
+        }
+
+        static T Field<T>(object o, string name) => (T)Member(o, name);
+
+        [Fact]
+        public void FrmCont_adds_an_article_and_edits_one()
+        {
+            Re(f =>
+            {
+                // 아래추가 below 제4조: a new 조 with its title, in both documents and the tree
+                Select(f, "1220");
+                OnDialog<FrmCont>(d =>
+                {
+                    Field<TextBox>(d, "textBoxX1_번호").Text = "5";
+                    Field<TextBox>(d, "textBoxX2_부속번호").Text = "0";
+                    Field<TextBox>(d, "textBoxX3_제목").Text = "출장";
+                    Call(d, "buttonX2_저장_Click");
+                });
+                Click(f, "buttonItem_아래추가");
+                NoMessages();
+                var jo = Law("descendant::jo[@title='출장']");
+                Assert.Equal("5", Att(jo, "contno"));
+                Assert.Equal("3", Att(jo, "startcha"));
+                Assert.Equal("1220", Att(jo.PreviousSibling, "contid"));
+                Assert.NotNull(GLaw("descendant::jo[@title='출장']/new"));
+                Assert.Equal("제5조(출장)", f.advTree1.FindNodeByDataKey(Att(jo, "contid")).Text);
+
+                // 구조수정: the new article's title
+                Select(f, Att(jo, "contid"));
+                OnDialog<FrmCont>(d =>
+                {
+                    Assert.Equal("출장", Field<TextBox>(d, "textBoxX3_제목").Text);
+                    Field<TextBox>(d, "textBoxX3_제목").Text = "출장 및 파견";
+                    Call(d, "buttonX2_저장_Click");
+                });
+                Click(f, "buttonItem_구조수정");
+                NoMessages();
+                Assert.Equal("출장 및 파견", Att(Law("descendant::jo[@contid='" + Att(jo, "contid") + "']"), "title"));
+                Assert.Equal("출장 및 파견", Att(GLaw("descendant::jo[@contid='" + Att(jo, "contid") + "']"), "title"));
+                Assert.Equal("제5조(출장 및 파견)", f.advTree1.SelectedNode.Text);
+            });
+        }
+
+        [Fact]
+        public void FrmCont_edits_the_annex_file_in_FrmByul_and_shows_the_history()
+        {
+            Re(f =>
+            {
+                // 개정 of the annex (a copy of its file), then 구조수정 of the new annex: its file edited in FrmByul
+                Select(f, "1500");
+                Click(f, "개정r");
+                NoMessages();
+                string contid = Att(Law("descendant::byul[@bcontid='1500']"), "contid");
+                string copied = Att(Law("descendant::byul[@bcontid='1500']"), "serverfilename");
+                Assert.NotEqual("5001.hwp", copied);
+                Select(f, contid);
+                string history = null, opened = null;
+                Answers.Enqueue(DialogResult.OK);   // 기존파일을 변경하시려면 '확인'
+                OnDialog<FrmCont>(d =>
+                {
+                    Call(d, "buttonX1_Click");   // 연혁보기
+                    var h = Field<Frmhistory>(d, "_frm");
+                    history = h.Visible ? Field<TextBox>(h, "textBox1").Text : null;
+
+                    OnDialog<FrmByul>(b =>
+                    {
+                        var hwp = Field<clsWin.hwpAuto>(b, "hwp1").axHwpCtrl1_auto;
+                        opened = hwp.GetTextFile("TEXT", "");
+                        hwp.SetTextFile(opened + "\r\n5년 이상    17일", "TEXT", "");
+                        Call(b, "buttonItem_저장_Click");
+                    }, b => Member(b, "hwp1") != null && Field<clsWin.hwpAuto>(b, "hwp1").axHwpCtrl1_auto.GetTextFile("TEXT", "") != "");
+                    Call(d, "buttonX1_파일추가_Click");
+                    Call(d, "buttonX2_저장_Click");
+                });
+                Click(f, "buttonItem_구조수정");
+                Assert.True(Messages.Count == 1 && Messages[0].StartsWith("파일변경 또는 수정"), string.Join("\n", Messages));
+                Assert.Contains("차수= 3 , 시행일= 2025-02-01", history);
+                Assert.Contains("1년 미만", opened);
+
+                var byul = Law("descendant::byul[@contid='" + contid + "']");
+                string server = Att(byul, "serverfilename");
+                Assert.Equal(server, Att(GLaw("descendant::byul[@contid='" + contid + "' and not(@curstate='revised')]"), "serverfilename"));
+                Assert.Contains("5년 이상    17일", Harness.ServerFile(server));
+                Assert.DoesNotContain("5년 이상", Harness.ServerFile("5001.hwp"));
+            });
+        }
+
+        [Fact]
+        public void SihangDt_SpellCheck_and_Byulgae_write_their_result_to_the_xml()
+        {
+            Re(f =>
+            {
+                // 시행일 of 제4조의2
+                Select(f, "1320");
+                string title = null;
+                OnDialog<FrmSihangDt>(d =>
+                {
+                    title = Field<TextBox>(d, "textBoxX1").Text;
+                    Field<DevComponents.Editors.DateTimeAdv.DateTimeInput>(d, "dateTimeInput1_시행일").Value = new DateTime(2025, 7, 1);
+                    Call(d, "buttonX2_저장_Click");
+                });
+                Click(f, "buttonItem_시행일");
+                NoMessages();
+                Assert.Contains("제4조의2", title);
+                Assert.Equal("20250701", Att(Law("descendant::jo[@contid='1320']"), "sihangstart"));
+                Assert.Equal("20250701", Att(GLaw("descendant::jo[@contid='1320']"), "sihangstart"));
+
+                // 맞춤법검사: the text corrected in Hangul comes back into each paragraph
+                Select(f, "1320");
+                string shown = null;
+                OnDialog<FrmSpellCheck>(d =>
+                {
+                    var hwp = Field<clsWin.hwpAuto>(d, "hwp1").axHwpCtrl1_auto;
+                    shown = hwp.GetTextFile("TEXT", "");
+                    hwp.SetTextFile(shown.Replace("따로 정한다", "따로 정한다(맞춤법 확인)"), "TEXT", "");
+                    Call(d, "buttonItem3_Click");
+                }, d => Member(d, "hwp1") != null && Field<clsWin.hwpAuto>(d, "hwp1").axHwpCtrl1_auto.GetTextFile("TEXT", "").Contains("정한다"));
+                Click(f, "맞춤법검사c");
+                NoMessages();
+                Assert.Contains("유연근무를 할 수 있다", shown);
+                Assert.True(f.맞춤법검사c.Enabled);
+                Assert.Equal("② 유연근무의 신청과 승인 절차는 따로 정한다(맞춤법 확인).", Law("descendant::jo[@contid='1320']/hang[@contno='2']/cont").InnerText);
+                Assert.Equal("① 직원은 부서장의 승인을 받아 유연근무를 할 수 있다.", Law("descendant::jo[@contid='1320']/hang[@contno='1']/cont").InnerText);
+                Assert.Equal("② 유연근무의 신청과 승인 절차는 따로 정한다(맞춤법 확인).", GLaw("descendant::jo[@contid='1320']/new/hang[@contno='2']/cont").InnerText);
+
+                // 별표개정내역 of the annex: the comparison XML's comment
+                Select(f, "1500");
+                OnDialog<FrmByulgae>(d =>
+                {
+                    Field<RichTextBox>(d, "richTextBoxEx1").Text = "휴가일수 1일 늘림";
+                    Call(d, "buttonItem_저장_Click");
+                });
+                Click(f, "buttonItem_별표개정내역");
+                NoMessages();
+                Assert.Equal("휴가일수 1일 늘림", GLaw("descendant::byul[@contid='1500']/comment").InnerText);
+            });
+        }
+
+        [Fact]
+        public void ColorTag_InsertTag_and_WrongText_change_both_documents()
+        {
+            Re(f =>
+            {
+                // 색상태그: 제4조의2 ② in red (the colour a user picks for the row), 색상적용, 저장
+                Select(f, "1320");
+                OnDialog<FrmColorTag>(d =>
+                {
+                    var grid = Field<DataGridView>(d, "dataGridView1");
+                    var row = grid.Rows.Cast<DataGridViewRow>().First(r => (r.Cells["항"].Value ?? "").ToString() == "2");
+                    row.Cells["칼러태그"].Style.BackColor = System.Drawing.Color.Red;
+                    Call(d, "buttonItem_색상적용_Click");
+                    Call(d, "buttonItem_저장_Click");
+                });
+                Click(f, "buttonItem_색상태그");
+                Assert.True(Messages.Count == 1 && Messages[0].Contains("색상적용 작업이 완료"), string.Join("\n", Messages));
+                Assert.Equal("Red", Att(Law("descendant::jo[@contid='1320']/hang[@contno='2']/cont"), "color2"));
+                Assert.Equal("Red", Att(GLaw("descendant::jo[@contid='1320']/new/hang[@contno='2']/cont"), "color2"));
+                Assert.Null(Att(Law("descendant::jo[@contid='1320']/hang[@contno='1']/cont"), "color2"));
+
+                // 개정태그: the article's tag
+                Messages.Clear();
+                Select(f, "1320");
+                OnDialog<FrmInsertTag>(d =>
+                {
+                    Field<RichTextBox>(d, "richTextBox1").Text = "<신설 2025. 2. 1.>";
+                    Call(d, "buttonX_태그작업_Click");
+                    Call(d, "buttonX_저장_Click");
+                });
+                Click(f, "buttonItem_개정태그");
+                Assert.True(Messages.Count == 1 && Messages[0].Contains("태그작업이 완료"), string.Join("\n", Messages));
+                Assert.Equal("<신설 2025. 2. 1.>", Att(Law("descendant::jo[@contid='1320']"), "revisiontag"));
+                Assert.Equal("<신설 2025. 2. 1.>", Att(GLaw("descendant::jo[@contid='1320']"), "showtag"));
+
+                // 오타수정: a paragraph's text in body and amendment
+                Messages.Clear();
+                Select(f, "1320");
+                OnDialog<FrmWrongText>(d =>
+                {
+                    var grid = Field<DataGridView>(d, "dataGridView1");
+                    var row = grid.Rows.Cast<DataGridViewRow>().First(r => (r.Cells["본문내용"].Value ?? "").ToString().StartsWith("①"));
+                    grid.ClearSelection();
+                    row.Selected = true;
+                    Field<RichTextBox>(d, "richTextBoxEx_bon").Text = "① 직원은 소속 부서장의 승인을 받아 유연근무를 할 수 있다.";
+                    Call(d, "buttonX1_Click");   // 본문내용을 개정문으로
+                    Call(d, "buttonItem_contSave_Click");
+                    Call(d, "buttonItem_저장_Click");
+                });
+                Click(f, "buttonItem_오타수정");
+                Assert.True(Messages.Count == 1 && Messages[0].Contains("내용수정작업이 완료"), string.Join("\n", Messages));
+                Assert.Equal("① 직원은 소속 부서장의 승인을 받아 유연근무를 할 수 있다.", Law("descendant::jo[@contid='1320']/hang[@contno='1']/cont").InnerText);
+                Assert.Equal("① 직원은 소속 부서장의 승인을 받아 유연근무를 할 수 있다.", GLaw("descendant::jo[@contid='1320']/new/hang[@contno='1']/cont").InnerText);
+            });
+        }
+
+        [Fact]
+        public void Save_checks_the_comparison_table_and_stores_both_documents_a_new_start_reads_them()
+        {
+            string table = null;
+            Re(f =>
+            {
+                Select(f, "1200");
+                OnDialog<FrmSihangDt>(d =>
+                {
+                    Field<DevComponents.Editors.DateTimeAdv.DateTimeInput>(d, "dateTimeInput1_시행일").Value = new DateTime(2025, 9, 1);
+                    Call(d, "buttonX2_저장_Click");
+                });
+                Click(f, "buttonItem_시행일");
+                NoMessages();
+
+                // 저장: FrmSinguOk shows the comparison table; its OK sends both documents through FrmUpDown
+                OnDialog<FrmSinguOk>(d =>
+                {
+                    table = Field<Control>(d, "textControl1").Text;
+                    Call(d, "buttonItem1_Click");
+                }, d => Field<DevComponents.DotNetBar.ButtonItem>(d, "buttonItem1").Enabled);
+                Click(f, "buttonItem_저장");
+                Assert.True(Messages.Count == 1 && Messages[0].Contains("저장 되었습니다"), string.Join("\n", Messages));
+            });
+            Assert.Contains("근무시간", table);
+
+            // a new start reads the saved documents
+            Re(f =>
+            {
+                Assert.Equal("20250901", Att(Law("descendant::jang[@contid='1200']"), "sihangstart"));
+                Assert.Equal("20250901", Att(GLaw("descendant::jang[@contid='1200']"), "sihangstart"));
+                Assert.NotNull(f.advTree1.FindNodeByDataKey("1200"));
+            });
+        }
+
+        [Fact]
+        public void JoCompare_revises_an_article_that_the_new_draft_changes()
+        {
+            Re(f =>
+            {
+                // the new draft: 제1조 reworded
+                string draft = "제1장 총칙\r\n제1조(목적) 이 규정은 직원의 복무와 근무조건에 관한 사항을 정함을 목적으로 한다.\r\n"
+                    + "제2조(정의) 이 규정에서 사용하는 용어의 뜻은 다음과 같다.\r\n";
+                var rows = new List<string>();
+                OnDialog<FrmJoCompare>(d =>
+                {
+                    Field<clsWin.hwpAuto>(d, "hwp1").axHwpCtrl1_auto.SetTextFile(draft, "TEXT", "");   // the draft file opened in Hangul
+                    Call(d, "buttonX3_Click");   // 본문 가져오기
+                    Call(d, "buttonX2_Click");   // XML 만들기
+                    Call(d, "buttonX4_Click");   // 비교
+                    var grid = Field<DataGridView>(d, "dataGridViewX1");
+                    foreach (DataGridViewRow r in grid.Rows)
+                        if (!r.IsNewRow) rows.Add(Convert.ToString(r.Cells["contid"].Value) + ":" + r.Cells["Column_chk"].Value + ":" + r.Cells["Column_before"].Value + "=>" + r.Cells["Column_after"].Value);
+                    var jo1 = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["contid"].Value) == "1110");
+                    grid.CurrentCell = jo1.Cells["Column_before"];
+                    Call(d, "buttonX5_Click");   // 개정
+                    Call(d, "buttonX10_Click");  // 닫기
+                }, d => Member(d, "hwp1") != null);
+                Click(f, "buttonItem_조문비교");
+                Assert.True(rows.Any(r => r.StartsWith("1110:True:") && r.Contains("근무조건")), string.Join("\n", rows.Concat(Messages)));
+                Assert.Contains(rows, r => r.StartsWith("1100:False:"));
+                Assert.Contains(rows, r => r.StartsWith("1220:") && r.Contains("삭제된 구조"));
+                var rev = Law("descendant::jo[@bcontid='1110' and @endcha='9999']");
+                Assert.NotNull(rev);
+                Assert.Equal("2", Att(Law("descendant::jo[@contid='1110']"), "endcha"));
+                Assert.NotNull(f.advTree1.FindNodeByDataKey(Att(rev, "contid")));
+            });
+        }
+
+        [Fact]
+        public void Content_edit_takes_a_table_from_FrmHwpTable_into_the_paragraph()
+        {
+            Re(f =>
+            {
+                Select(f, "1320");
+                string part = null;
+                OnDialog<editer_tool>(d =>
+                {
+                    var list = Field<ListBox>(d, "listBox1");
+                    list.SelectedIndex = 1;
+                    part = list.Text;
+                    var text = Field<RichTextBox>(d, "richTextBoxEx1");
+                    text.Text = "② 유연근무의 신청과 승인 절차는 다음 표와 같다.";
+                    text.SelectionStart = text.TextLength;
+                    OnDialog<FrmHwpTable>(t => Call(t, "buttonItem1_Click"),   // 표 저장: the table made in Hangul
+                        t => Member(t, "hwp1") != null && Field<clsWin.hwpAuto>(t, "hwp1").axHwpCtrl1_auto.GetTextFile("HTML", "").Contains("<TABLE"));
+                    Call(d, "buttonItem_표_Click");
+                    Call(d, "buttonItem_저장_Click");
+                });
+                Click(f, "buttonItem_내용편집");
+                NoMessages();
+                Assert.Equal("항2", part);
+                string cont = Law("descendant::jo[@contid='1320']/hang[@contno='2']/cont").InnerText;
+                Assert.StartsWith("② 유연근무의 신청과 승인 절차는 다음 표와 같다.<TABLE", cont);
+                Assert.EndsWith("</TABLE>", cont);
+                Assert.Equal(cont, GLaw("descendant::jo[@contid='1320']/new/hang[@contno='2']/cont").InnerText);
+
+                // 제1조 is of an earlier revision: its text is not edited before it is revised
+                Select(f, "1110");
+                Click(f, "buttonItem_내용편집");
+                Assert.True(Messages.Count == 1 && Messages[0].Contains("먼저 개정하세요"), string.Join("\n", Messages));
+            });
+        }
+
+        [Fact]
+        public void Review_opinion_shows_the_comments_and_WebSamdan_opens_with_the_reviewed_documents()
+        {
+            Re(f =>
+            {
+                // a comment on the annex, then 검토의견: FrmView with the comments as a table
+                Select(f, "1500");
+                OnDialog<FrmByulgae>(d =>
+                {
+                    Field<RichTextBox>(d, "richTextBoxEx1").Text = "별표 1의 휴가일수 검토 필요";
+                    Call(d, "buttonItem_저장_Click");
+                });
+                Click(f, "buttonItem_별표개정내역");
+                Click(f, "buttonItem_검토의견");
+                var view = Application.OpenForms.OfType<FrmView>().Single();
+                Assert.Contains("<td>별표 1의 휴가일수 검토 필요</td>", System.Net.WebUtility.HtmlDecode(view.sViewHtml));
+                Assert.False(f.buttonItem_검토의견.Enabled);
+                view.Close();
+                Assert.True(f.buttonItem_검토의견.Enabled);
+                NoMessages();
+
+                // 심사의견반영: FrmWebSamdan gets the current and the reviewed documents; cancel changes nothing.
+                // (Its view and save need a browser engine and an EUC-KR XSLT output, which Mono lacks: not checked here.)
+                string before = f.cLaw.dcLawToStr();
+                string reviewed = null;
+                OnDialog<FrmWebSamdan>(d =>
+                {
+                    reviewed = Field<clsCommon.doc_root>(d, "_dcLawS").root.Attributes["title"].Value;
+                    Call(d, "buttonItem_cancel_Click");
+                }, d => Member(d, "_dcLawS") != null);
+                Click(f, "buttonItem_심사반영");
+                Assert.Equal("복무규정", reviewed);
+                Assert.Equal(before, f.cLaw.dcLawToStr());
+            });
+        }
+
+        [Fact]
+        public void Revision_is_refused_for_an_old_version_and_without_a_selection()
+        {
+            Re(f =>
+            {
+                string before = f.cLaw.dcLawToStr();
+                Select(f, "1210");   // 제3조 as it was before this revision
+                Click(f, "개정r");
+                f.advTree1.SelectedNode = null;
+                Click(f, "삭제r");
+                Assert.Equal(2, Messages.Count);
+                Assert.Contains("개정이 불가능", Messages[0]);
+                Assert.Contains("선택", Messages[1]);
+                Assert.Equal(before, f.cLaw.dcLawToStr());
+            });
+        }
+    }
+}
