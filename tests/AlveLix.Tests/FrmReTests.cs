@@ -20,15 +20,11 @@ namespace AlveLix.Tests
         /// <summary>Starts exeform alvelix, opens FrmRe, waits for the rule's tree, then runs the work on the window.</summary>
         static void Re(Action<FrmRe> work)
         {
-            clsDef.dtJun = new System.Data.DataTable();   // as in a new process: getExeForm builds it once
             Assert.Equal("alvelix", Harness.Begin("alvelix"));
             Harness.Ui(() =>
             {
                 Messages.Clear();
                 Answers.Clear();
-                // as in a new process: the progress windows belong to this (the UI) thread
-                Program._fProc = new FrmProgress();
-                Program.progress = new FrmProgress2();
                 // Mono's WindowsFormsSynchronizationContext posts through one control made on the first UI thread
                 var post = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
                 if (post != null) { var c = new Control(); c.CreateControl(); post.SetValue(null, c); }
