@@ -98,7 +98,8 @@ fi
 # ALVELIX_PRINT=1: only prepare, and print the argument (the tests start the program themselves)
 if [ "$ALVELIX_PRINT" = "1" ]; then printf '%s\n' "$1"; exit 0; fi
 
-# 5. the program, under a display
+# 5. the program, under a display; Mono's WebBrowser control takes the page-keeping stand-in (stubs/MonoWebKit)
+export MONO_BROWSER_ENGINE=webkit
 if [ -n "$DISPLAY" ]; then
     exec mono AlveLix.exe "$@"
 else

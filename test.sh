@@ -3,6 +3,7 @@
 # the tests under a display. ALVELIX_PORT / ALVELIX_RUN / ALVELIX_DBNAME as in run.sh.
 set -euo pipefail
 cd "$(dirname "$0")"
+export MONO_BROWSER_ENGINE=webkit   # Mono's WebBrowser control takes the stand-in stubs/MonoWebKit
 export ALVELIX_PORT="${ALVELIX_PORT:-18080}" ALVELIX_RUN="${ALVELIX_RUN:-$PWD/run}" ALVELIX_DBNAME="${ALVELIX_DBNAME:-alvelix}"
 flock /tmp/alvelix-build.lock dotnet build tests/AlveLix.Tests -nologo -v q
 flock /tmp/alvelix-build.lock dotnet build stubs/server/server.csproj -nologo -v q

@@ -478,7 +478,7 @@ namespace AlveLix.Tests
         }
 
         [Fact]
-        public void Review_opinion_shows_the_comments_and_WebSamdan_opens_with_the_reviewed_documents()
+        public void Review_opinion_shows_the_comments_and_WebSamdan_applies_the_review()
         {
             Re(f =>
             {
@@ -498,18 +498,25 @@ namespace AlveLix.Tests
                 Assert.True(f.buttonItem_검토의견.Enabled);
                 NoMessages();
 
-                // 심사의견반영: FrmWebSamdan gets the current and the reviewed documents; cancel changes nothing.
-                // (Its view and save need a browser engine and an EUC-KR XSLT output, which Mono lacks: not checked here.)
-                string before = f.cLaw.dcLawToStr();
-                string reviewed = null;
+                // 심사의견반영 after a revision of 제1조 that the reviewed documents (the server's) don't have: the page
+                // lists it with the radios 입안 (checked) and 심사; choosing 심사 and saving cancels the revision.
+                Select(f, "1110");
+                Click(f, "개정r");
+                string newId = Att(Law("descendant::jo[@bcontid='1110' and @endcha='9999']"), "contid");
                 OnDialog<FrmWebSamdan>(d =>
                 {
-                    reviewed = Field<clsCommon.doc_root>(d, "_dcLawS").root.Attributes["title"].Value;
-                    Call(d, "buttonItem_cancel_Click");
-                }, d => Member(d, "_dcLawS") != null);
+                    var inputs = ((WebBrowser)Member(d, "webBrowser1")).Document.GetElementsByTagName("INPUT").Cast<HtmlElement>()
+                        .Where(x => x.GetAttribute("bcontid") == "1110").ToList();
+                    Assert.Equal(new[] { "I True rc", "S False rc" }, inputs.Select(x => x.GetAttribute("value") + " " + x.GetAttribute("CHECKED") + " " + x.GetAttribute("work")));
+                    inputs[1].SetAttribute("CHECKED", "True");
+                    Call(d, "buttonItem_save_Click");
+                }, d => ((WebBrowser)Member(d, "webBrowser1")).Document?.GetElementsByTagName("INPUT").Count > 0);
                 Click(f, "buttonItem_심사반영");
-                Assert.Equal("복무규정", reviewed);
-                Assert.Equal(before, f.cLaw.dcLawToStr());
+                NoMessages();
+                Assert.Equal("9999", Att(Law("descendant::jo[@contid='1110']"), "endcha"));
+                Assert.Null(Law("descendant::jo[@contid='" + newId + "']"));
+                Assert.NotNull(GLaw("descendant::jo[@contid='" + newId + "']/iban_jo"));
+                Assert.Null(f.advTree1.FindNodeByDataKey(newId));
             });
         }
 
