@@ -17,6 +17,7 @@ namespace Mono.WebKit
     public class WebBrowser : IWebBrowser
     {
         private Document document;
+        private bool loaded;   // a page was set (DocumentText, Navigate)
         public event LoadStartedEventHandler LoadStarted;
         public event LoadFinishedEventHandler LoadFinished;
 
@@ -33,6 +34,7 @@ namespace Mono.WebKit
         public void Render(string html, string uri, string contentType)
         {
             document = new Document(this, html, uri);
+            loaded = true;
             Loaded();
         }
 
@@ -50,9 +52,12 @@ namespace Mono.WebKit
             private readonly WebBrowser browser;
             internal Navigator(WebBrowser browser) { this.browser = browser; }
             public void Go(string url) { browser.Render(Blank, url, "text/html"); }
-            // Mono's control reloads whenever it is enabled again (a modal dialog closed): the page, fetched
-            // from nowhere, stays as it is and loads again
-            public void Reload(ReloadOption option) { browser.Loaded(); }
+            // Mono's control reloads whenever it is enabled again (a modal dialog closed): a page, fetched
+            // from nowhere, stays as it is and loads again; the empty page before the first stays unloaded
+            public void Reload(ReloadOption option)
+            {
+                if (browser.loaded) browser.Loaded();
+            }
 
             bool INavigation.Back() { throw new NotSupportedException(); }
             bool INavigation.Forward() { throw new NotSupportedException(); }
