@@ -98,7 +98,7 @@ namespace AlveLix
 
                 clsCommon.doc_root root = cComm.getDocRoot(law);
 
-                string sPath = string.Format("{0}{1}", clsDef.descendant, clsDef.elem.jo);
+                string sPath = string.Format("{0}{1}[@endcha=\"9999\" and not(@curstate=\"revised\")]", clsDef.descendant, clsDef.elem.jo);
 
                 bool errStSrh = false;
                 bool bFirst = true;

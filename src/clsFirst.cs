@@ -748,6 +748,9 @@ namespace AlveLix
 
             clsDef.site = cComm.getConfig("SITE");
 
+            ///개정태그 문자 (LTag, RTag, 전문개정 태그)
+            cComm.setRevTagCharacter();
+
             ///신구대비에 서브타이틀 별표주석딸리는 옵션
             if (cComm.getConfig("byuljifullname") == "1")
                 clsDef.byuljifullname = true;
