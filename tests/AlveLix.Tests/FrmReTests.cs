@@ -145,7 +145,7 @@ namespace AlveLix.Tests
                 Click(f, "전부개정r");
                 NoMessages();
                 var all = Law("descendant::jo[@bcontid='1120' and @endcha='9999']");
-                Assert.NotNull(all);
+                Assert.Equal("[전문개정 2025.01.15]", Att(all, "revisiontag"));
                 Assert.NotNull(f.advTree1.FindNodeByDataKey(Att(all, "contid")));
             });
         }
@@ -219,6 +219,40 @@ namespace AlveLix.Tests
                 Assert.Equal("출장 및 파견", Att(Law("descendant::jo[@contid='" + Att(jo, "contid") + "']"), "title"));
                 Assert.Equal("출장 및 파견", Att(GLaw("descendant::jo[@contid='" + Att(jo, "contid") + "']"), "title"));
                 Assert.Equal("제5조(출장 및 파견)", f.advTree1.SelectedNode.Text);
+            });
+        }
+
+        [Fact]
+        public void FrmCont_adds_under_the_body_and_the_supplementary_list_not_under_an_article()
+        {
+            Re(f =>
+            {
+                // 하위구조추가 on an article: refused, FrmCont doesn't open
+                Select(f, "1220");
+                Click(f, "buttonItem_하위추가");
+                Assert.True(Messages.Count == 1 && Messages[0].Contains("추가할 수 없는"), string.Join("\n", Messages));
+                Assert.Empty(Application.OpenForms.OfType<FrmCont>());
+                Messages.Clear();
+
+                // 본문 : a new article, 부칙목록 : a new 부칙 (its only kind)
+                foreach (var add in new[] { new[] { "1000", "조", "5", "복리후생", "jo" }, new[] { "1590", "부칙", "0", "", "buchick" } })
+                {
+                    Select(f, add[0]);
+                    OnDialog<FrmCont>(d =>
+                    {
+                        Field<ComboBox>(d, "comboBoxEx1_구분").SelectedItem = add[1];
+                        Field<TextBox>(d, "textBoxX1_번호").Text = add[2];
+                        Field<TextBox>(d, "textBoxX2_부속번호").Text = "0";
+                        if (add[3] != "") Field<TextBox>(d, "textBoxX3_제목").Text = add[3];
+                        Call(d, "buttonX2_저장_Click");
+                    });
+                    Click(f, "buttonItem_하위추가");
+                    NoMessages();
+                    var node = Law("descendant::*[@contid='" + add[0] + "']/" + add[4] + "[@startcha='3']");
+                    Assert.NotNull(node);
+                    Assert.NotNull(GLaw("descendant::*[@contid='" + add[0] + "']/" + add[4] + "[@contid='" + Att(node, "contid") + "']/new"));
+                    Assert.NotNull(f.advTree1.FindNodeByDataKey(Att(node, "contid")));
+                }
             });
         }
 
@@ -398,6 +432,7 @@ namespace AlveLix.Tests
                 Assert.True(Messages.Count == 1 && Messages[0].Contains("저장 되었습니다"), string.Join("\n", Messages));
             });
             Assert.Contains("근무시간", table);
+            Assert.DoesNotContain("번호오류", table);
 
             // a new start reads the saved documents
             Re(f =>
