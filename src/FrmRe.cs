@@ -398,11 +398,56 @@ namespace AlveLix
                 if (edit.ShowDialog(this) != DialogResult.OK) return;
 
                 copyConts(node, gNode);
+                changeGaeJung(node, gNode);
                 storeDc(dc, dcG, node);
             }
             catch (Exception ex)
             {
                 clsCommon.WMsg(ex);
+            }
+        }
+
+        /// <summary>
+        /// 개정된 조의 gaejung(신구조문대비표, 개정문이 읽는 곳)에 고친 내용을 반영한다.
+        /// 개정문 old의 내용과 다르면 gbn="chg", cont·cont_sin 새 글, cont_gu 옛 글, 바뀐 말은 ghist from/to
+        /// </summary>
+        private void changeGaeJung(XmlNode node, XmlNode gNode)
+        {
+            XmlNode gaejung = gNode == null ? null : gNode.SelectSingleNode(clsDef.gElem.gaejung);
+            if (gaejung == null) return;
+
+            foreach (XmlNode cont in node.SelectNodes("descendant::" + clsDef.elem.cont))
+            {
+                string sPath = contPath(cont, node);
+                XmlNode gCont = gaejung.SelectSingleNode(sPath);
+                XmlNode oldCont = gNode.SelectSingleNode(clsDef.gElem.old + "/" + sPath);
+                if (gCont == null || oldCont == null || gCont.InnerXml == cont.InnerXml) continue;
+
+                XmlNode p = gCont.ParentNode;
+                XmlNodeList oldGhists = p.SelectNodes(clsDef.gElem.ghist);
+                for (int i = oldGhists.Count - 1; i >= 0; i--) p.RemoveChild(oldGhists[i]);
+                gCont.InnerXml = cont.InnerXml;
+                cComm.setAttVal(p, clsDef.hangAtt.gbn, clsDef.gbnVal.chg);
+                p.SelectSingleNode(clsDef.gElem.cont_gu).InnerXml = oldCont.InnerXml;
+                p.SelectSingleNode(clsDef.gElem.cont_sin).InnerXml = cont.InnerXml;
+
+                // 조문비교(FrmJoCompare)와 같이 비교: 바뀐 낱말은 <낱말>, 이어진 것끼리 옛말·새말 한 쌍
+                string sOld = string.Empty, sNew = string.Empty;
+                int nChgPercent = 0;
+                new clsTextCompare()._GetEditOperations(oldCont.InnerText, cont.InnerText, "old_new", new string[] { "", "", "", "", "" }, new string[] { "", "", "", "", "" }, ref sOld, ref sNew, ref nChgPercent);
+                MatchCollection froms = Regex.Matches(sOld, "<[^<>]*>( <[^<>]*>)*");
+                MatchCollection tos = Regex.Matches(sNew, "<[^<>]*>( <[^<>]*>)*");
+
+                XmlNode after = p.SelectSingleNode(clsDef.gElem.cont_sinbar);
+                for (int i = 0; i < froms.Count && i < tos.Count; i++)
+                {
+                    XmlElement ghist = p.OwnerDocument.CreateElement(clsDef.gElem.ghist);
+                    ghist.SetAttribute("gbn", clsDef.gbnVal.chg);
+                    ghist.SetAttribute("from", Regex.Replace(froms[i].Value, "[<>]", "").TrimEnd('.'));
+                    ghist.SetAttribute("to", Regex.Replace(tos[i].Value, "[<>]", "").TrimEnd('.'));
+                    ghist.SetAttribute("pos", "");
+                    after = p.InsertAfter(ghist, after);
+                }
             }
         }
 

@@ -478,6 +478,36 @@ namespace AlveLix.Tests
         }
 
         [Fact]
+        public void Content_edit_of_a_revised_article_sets_old_and_new_text_in_the_comparison_table()
+        {
+            Re(f =>
+            {
+                const string sNew = "이 규정은 직원의 복무와 근무조건에 관한 사항을 정함을 목적으로 한다.";
+                Select(f, "1110");
+                Click(f, "개정r");
+                OnDialog<editer_tool>(d =>
+                {
+                    Field<RichTextBox>(d, "richTextBoxEx1").Text = sNew;
+                    Call(d, "buttonItem_저장_Click");
+                });
+                Click(f, "buttonItem_내용편집");
+
+                string table = null;
+                OnDialog<FrmSinguOk>(d =>
+                {
+                    table = Field<Control>(d, "textControl1").Text;
+                    Call(d, "buttonItem2_Click");   // 저장취소
+                }, d => Field<DevComponents.DotNetBar.ButtonItem>(d, "buttonItem1").Enabled);
+                Click(f, "buttonItem_저장");
+                NoMessages();
+                Assert.Contains("이 규정은 직원의 복무에 관한 사항을 정함을 목적으로 한다.", table);
+                Assert.Contains(sNew, table);
+                var ghist = GLaw("descendant::jo[@bcontid='1110']/gaejung/hang[@gbn='chg']/ghist");
+                Assert.Equal("복무에 > 복무와 근무조건에", Att(ghist, "from") + " > " + Att(ghist, "to"));
+            });
+        }
+
+        [Fact]
         public void Review_opinion_shows_the_comments_and_WebSamdan_applies_the_review()
         {
             Re(f =>
