@@ -49,6 +49,7 @@ namespace AlveLix
             {
                 initGrid();
                 fillGrid();
+                dataGridView1.DataSource = _dtJo;   //행을 채운 뒤 연결해야 첫 행이 선택됨(Mono)
             }
         }
 
@@ -75,7 +76,6 @@ namespace AlveLix
             _dtJo.Columns.Add("개정문내용");
             dataGridView1.VirtualMode = true;
             dataGridView1.AutoSize = true;
-            dataGridView1.DataSource = _dtJo;
             dataGridView1.TopLeftHeaderCell.Value = "조";
 
             dataGridView1.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders;
@@ -369,8 +369,8 @@ namespace AlveLix
 
         private void dataGridView1_SelectionChanged(object sender, EventArgs e)
         {
-            // Assumes a row is selected. With MultiSelect off and full-row selection,
-            // SelectedRows[0] is that row. An event fired while nothing is selected would throw.
+            // Mono 는 다른 행을 클릭하면 선택을 해제하는 중에도 이 이벤트를 보냄(선택된 행 없음)
+            if (dataGridView1.SelectedRows.Count == 0) return;
             richTextBoxEx_bon.Text = dataGridView1.SelectedRows[0].Cells["본문내용"].Value.ToString();
             richTextBoxEx_Gae.Text = dataGridView1.SelectedRows[0].Cells["개정문내용"].Value.ToString();
         }

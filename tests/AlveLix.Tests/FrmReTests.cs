@@ -352,24 +352,23 @@ namespace AlveLix.Tests
                 Assert.Equal("<신설 2025. 2. 1.>", Att(Law("descendant::jo[@contid='1320']"), "revisiontag"));
                 Assert.Equal("<신설 2025. 2. 1.>", Att(GLaw("descendant::jo[@contid='1320']"), "showtag"));
 
-                // 오타수정: a paragraph's text in body and amendment
+                // 오타수정: the second row's text in body and amendment
                 Messages.Clear();
                 Select(f, "1320");
                 OnDialog<FrmWrongText>(d =>
                 {
                     var grid = Field<DataGridView>(d, "dataGridView1");
-                    var row = grid.Rows.Cast<DataGridViewRow>().First(r => (r.Cells["본문내용"].Value ?? "").ToString().StartsWith("①"));
-                    grid.ClearSelection();
-                    row.Selected = true;
-                    Field<RichTextBox>(d, "richTextBoxEx_bon").Text = "① 직원은 소속 부서장의 승인을 받아 유연근무를 할 수 있다.";
+                    Assert.StartsWith("①", Field<RichTextBox>(d, "richTextBoxEx_bon").Text);   // the first row chosen on opening
+                    grid.CurrentCell = grid.Rows[1].Cells[0];   // a click on the second row, as Mono's grid selects it
+                    Field<RichTextBox>(d, "richTextBoxEx_bon").Text = "② 유연근무의 신청과 승인 절차는 인사규정으로 정한다.";
                     Call(d, "buttonX1_Click");   // 본문내용을 개정문으로
                     Call(d, "buttonItem_contSave_Click");
                     Call(d, "buttonItem_저장_Click");
                 });
                 Click(f, "buttonItem_오타수정");
                 Assert.True(Messages.Count == 1 && Messages[0].Contains("내용수정작업이 완료"), string.Join("\n", Messages));
-                Assert.Equal("① 직원은 소속 부서장의 승인을 받아 유연근무를 할 수 있다.", Law("descendant::jo[@contid='1320']/hang[@contno='1']/cont").InnerText);
-                Assert.Equal("① 직원은 소속 부서장의 승인을 받아 유연근무를 할 수 있다.", GLaw("descendant::jo[@contid='1320']/new/hang[@contno='1']/cont").InnerText);
+                Assert.Equal("② 유연근무의 신청과 승인 절차는 인사규정으로 정한다.", Law("descendant::jo[@contid='1320']/hang[@contno='2']/cont").InnerText);
+                Assert.Equal("② 유연근무의 신청과 승인 절차는 인사규정으로 정한다.", GLaw("descendant::jo[@contid='1320']/new/hang[@contno='2']/cont").InnerText);
             });
         }
 
