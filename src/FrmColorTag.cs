@@ -100,7 +100,6 @@ namespace AlveLix
             dataGridView1.Columns.Add("내용", "내용");
             dataGridView1.Columns.Add("contid", "contid");
             dataGridView1.VirtualMode = false;
-            dataGridView1.AutoSize = true;
             dataGridView1.TopLeftHeaderCell.Value = "조";
             dataGridView1.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders;
             dataGridView1.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;

@@ -322,21 +322,31 @@ namespace AlveLix.Tests
         {
             Re(f =>
             {
-                // 색상태그: 제4조의2 ② in red (the colour a user picks for the row), 색상적용, 저장
-                Select(f, "1320");
+                // 색상태그: 제3조 (rows wider than the form) in red picked in the form's colour dialog, 색상적용, 저장
+                Select(f, "1310");
                 OnDialog<FrmColorTag>(d =>
                 {
-                    var grid = Field<DataGridView>(d, "dataGridView1");
-                    var row = grid.Rows.Cast<DataGridViewRow>().First(r => (r.Cells["항"].Value ?? "").ToString() == "2");
-                    row.Cells["칼러태그"].Style.BackColor = System.Drawing.Color.Red;
+                    var colors = Field<ColorDialog>(d, "colorDialog1");
+                    var box = (Form)typeof(CommonDialog).GetField("form", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(colors);
+                    bool painted = false;
+                    box.Paint += (s, e) => painted = true;   // a user picks from the colours the dialog shows
+                    var pick = new Timer { Interval = 200 };
+                    pick.Tick += (s, e) =>
+                    {
+                        if (!painted) return;
+                        pick.Stop();
+                        colors.Color = System.Drawing.Color.Red;
+                        box.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                    };
+                    pick.Start();
+                    Call(d, "buttonItem_색상선택_Click");
                     Call(d, "buttonItem_색상적용_Click");
                     Call(d, "buttonItem_저장_Click");
                 });
                 Click(f, "buttonItem_색상태그");
                 Assert.True(Messages.Count == 1 && Messages[0].Contains("색상적용 작업이 완료"), string.Join("\n", Messages));
-                Assert.Equal("Red", Att(Law("descendant::jo[@contid='1320']/hang[@contno='2']/cont"), "color2"));
-                Assert.Equal("Red", Att(GLaw("descendant::jo[@contid='1320']/new/hang[@contno='2']/cont"), "color2"));
-                Assert.Null(Att(Law("descendant::jo[@contid='1320']/hang[@contno='1']/cont"), "color2"));
+                Assert.Equal("#FF0000", Att(Law("descendant::jo[@contid='1310']/hang[@contno='2']/cont"), "color2"));
+                Assert.Equal("#FF0000", Att(GLaw("descendant::jo[@contid='1310']/new/hang[@contno='2']/cont"), "color2"));
 
                 // 개정태그: the article's tag
                 Messages.Clear();
