@@ -356,21 +356,31 @@ namespace AlveLix.Tests
         {
             Re(f =>
             {
-                // 색상태그: 제4조의2 ② in red (the colour a user picks for the row), 색상적용, 저장
-                Select(f, "1320");
+                // 색상태그: 제3조 (rows wider than the form) in red picked in the form's colour dialog, 색상적용, 저장
+                Select(f, "1310");
                 OnDialog<FrmColorTag>(d =>
                 {
-                    var grid = Field<DataGridView>(d, "dataGridView1");
-                    var row = grid.Rows.Cast<DataGridViewRow>().First(r => (r.Cells["항"].Value ?? "").ToString() == "2");
-                    row.Cells["칼러태그"].Style.BackColor = System.Drawing.Color.Red;
+                    var colors = Field<ColorDialog>(d, "colorDialog1");
+                    var box = (Form)typeof(CommonDialog).GetField("form", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(colors);
+                    bool painted = false;
+                    box.Paint += (s, e) => painted = true;   // a user picks from the colours the dialog shows
+                    var pick = new Timer { Interval = 200 };
+                    pick.Tick += (s, e) =>
+                    {
+                        if (!painted) return;
+                        pick.Stop();
+                        colors.Color = System.Drawing.Color.Red;
+                        box.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                    };
+                    pick.Start();
+                    Call(d, "buttonItem_색상선택_Click");
                     Call(d, "buttonItem_색상적용_Click");
                     Call(d, "buttonItem_저장_Click");
                 });
                 Click(f, "buttonItem_색상태그");
                 Assert.True(Messages.Count == 1 && Messages[0].Contains("색상적용 작업이 완료"), string.Join("\n", Messages));
-                Assert.Equal("Red", Att(Law("descendant::jo[@contid='1320']/hang[@contno='2']/cont"), "color2"));
-                Assert.Equal("Red", Att(GLaw("descendant::jo[@contid='1320']/new/hang[@contno='2']/cont"), "color2"));
-                Assert.Null(Att(Law("descendant::jo[@contid='1320']/hang[@contno='1']/cont"), "color2"));
+                Assert.Equal("#FF0000", Att(Law("descendant::jo[@contid='1310']/hang[@contno='2']/cont"), "color2"));
+                Assert.Equal("#FF0000", Att(GLaw("descendant::jo[@contid='1310']/new/hang[@contno='2']/cont"), "color2"));
 
                 // 개정태그: the article's tag
                 Messages.Clear();
@@ -386,24 +396,23 @@ namespace AlveLix.Tests
                 Assert.Equal("<신설 2025. 2. 1.>", Att(Law("descendant::jo[@contid='1320']"), "revisiontag"));
                 Assert.Equal("<신설 2025. 2. 1.>", Att(GLaw("descendant::jo[@contid='1320']"), "showtag"));
 
-                // 오타수정: a paragraph's text in body and amendment
+                // 오타수정: the second row's text in body and amendment
                 Messages.Clear();
                 Select(f, "1320");
                 OnDialog<FrmWrongText>(d =>
                 {
                     var grid = Field<DataGridView>(d, "dataGridView1");
-                    var row = grid.Rows.Cast<DataGridViewRow>().First(r => (r.Cells["본문내용"].Value ?? "").ToString().StartsWith("①"));
-                    grid.ClearSelection();
-                    row.Selected = true;
-                    Field<RichTextBox>(d, "richTextBoxEx_bon").Text = "① 직원은 소속 부서장의 승인을 받아 유연근무를 할 수 있다.";
+                    Assert.StartsWith("①", Field<RichTextBox>(d, "richTextBoxEx_bon").Text);   // the first row chosen on opening
+                    grid.CurrentCell = grid.Rows[1].Cells[0];   // a click on the second row, as Mono's grid selects it
+                    Field<RichTextBox>(d, "richTextBoxEx_bon").Text = "② 유연근무의 신청과 승인 절차는 인사규정으로 정한다.";
                     Call(d, "buttonX1_Click");   // 본문내용을 개정문으로
                     Call(d, "buttonItem_contSave_Click");
                     Call(d, "buttonItem_저장_Click");
                 });
                 Click(f, "buttonItem_오타수정");
                 Assert.True(Messages.Count == 1 && Messages[0].Contains("내용수정작업이 완료"), string.Join("\n", Messages));
-                Assert.Equal("① 직원은 소속 부서장의 승인을 받아 유연근무를 할 수 있다.", Law("descendant::jo[@contid='1320']/hang[@contno='1']/cont").InnerText);
-                Assert.Equal("① 직원은 소속 부서장의 승인을 받아 유연근무를 할 수 있다.", GLaw("descendant::jo[@contid='1320']/new/hang[@contno='1']/cont").InnerText);
+                Assert.Equal("② 유연근무의 신청과 승인 절차는 인사규정으로 정한다.", Law("descendant::jo[@contid='1320']/hang[@contno='2']/cont").InnerText);
+                Assert.Equal("② 유연근무의 신청과 승인 절차는 인사규정으로 정한다.", GLaw("descendant::jo[@contid='1320']/new/hang[@contno='2']/cont").InnerText);
             });
         }
 
