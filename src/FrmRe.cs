@@ -355,7 +355,7 @@ namespace AlveLix
                     clsCommon.WMsg("구조를 선택하세요!", "구조편집");
                     return;
                 }
-                // 조, 별표 아래에는 추가할 구조가 없다 (FrmCont의 구분목록이 비어 있음)
+                // 법령, 조, 별표 아래에는 추가할 구조가 없다 (FrmCont의 구분목록이 비어 있음)
                 if (nTreeMode == clsDef.Mode.ADD && (sel.Name.Equals(clsDef.elem.law) || sel.Name.Equals(clsDef.elem.jo)
                     || sel.Name.Contains(clsDef.elem.byul) && !sel.Name.Equals(clsDef.elem.byullist)))
                 {
