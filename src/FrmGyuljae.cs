@@ -1289,6 +1289,14 @@ namespace AlveLix
                 }
 
                 Program._fProc.HideForm();
+                if (strUrl2 != string.Empty)
+                {
+                    cComm.iexploreProcess4PELMERIO(strUrl2, browser);
+                }
+                else
+                {
+                    MessageBox.Show("기안url이 없습니다.");
+                }
             }
             catch (Exception ex)
             {
@@ -1431,6 +1439,7 @@ namespace AlveLix
                 }
 
                 Program._fProc.HideForm();
+                cComm.iexploreProcess(strPdfUrl, browser);
             }
             catch (Exception ex)
             {

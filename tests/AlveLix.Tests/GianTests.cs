@@ -92,7 +92,7 @@ namespace AlveLix.Tests
         }
 
         [Fact]
-        public void Kisedrulegian_uploads_the_documents_with_their_attach_list()
+        public void Kisedrulegian_uploads_the_documents_with_their_attach_list_and_opens_the_returned_page()
         {
             string post = RunToEnd("KISEDRULEGIAN").Single();
             string ini = Read(Path.Combine(post, "attach.ini"));
@@ -104,16 +104,17 @@ namespace AlveLix.Tests
             string first = ini.Split('\r').First(l => l.StartsWith("attach.1 = ")).Substring("attach.1 = ".Length);
             Assert.Equal(Harness.Server + "files/" + Path.GetFileName(first), first);
             Assert.Contains("직원의 휴가일수는 별표 1과 같다.", Read(Path.Combine(post, Path.GetFileName(first))));
-            Assert.False(File.Exists(BrowserLog));
+            Assert.Equal(Harness.Server + "approval/" + Path.GetFileName(post) + "/", Read(BrowserLog).Trim());
         }
 
         [Fact]
-        public void Sturulegian_uploads_the_documents_under_the_meta_names()
+        public void Sturulegian_uploads_the_documents_under_the_meta_names_and_opens_the_returned_page()
         {
             string post = RunToEnd("STURULEGIAN").Single();
             Assert.Contains("직원의 휴가일수는 별표 1과 같다.", Read(Path.Combine(post, "JUN.hwp")));
             Assert.Contains("신·구조문대비표", Read(Path.Combine(post, "SIN.hwp")));
             Assert.Contains("유연근무의 근거를 새로 두려는 것임.", Read(Path.Combine(post, "REA.hwp")));
+            Assert.Equal(Harness.Server + "approval/" + Path.GetFileName(post) + "/", Read(BrowserLog).Trim());
         }
 
         [Fact]
