@@ -2,6 +2,7 @@
 // GAE, AN, REA, BYUL), their save to the server, and the full-text and blank-table starts (prtlaw, prtlaw4s,
 // fileview4down, blanksin).
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -15,25 +16,6 @@ namespace AlveLix.Tests
 {
     public class DocumentTests
     {
-        /// <summary>Answers the message boxes (Return: Yes / OK) whose titles contain one of the texts, while work runs.</summary>
-        static void Answering(string[] titles, Action work)
-        {
-            bool done = false;
-            var t = new Thread(() =>
-            {
-                while (!done)
-                {
-                    // xdotool's own name search doesn't match Hangul: the names are compared here
-                    foreach (string id in Harness.Xdotool("search --onlyvisible --name .").Split('\n').Where(l => l.Trim() != ""))
-                        if (titles.Any(t => Harness.Xdotool("getwindowname " + id.Trim()).Contains(t)))
-                            Harness.Xdotool("key --window " + id.Trim() + " Return");
-                    Thread.Sleep(300);
-                }
-            }) { IsBackground = true };
-            t.Start();
-            try { work(); } finally { done = true; }
-        }
-
         /// <summary>
         /// Opens FrmFileView as Program.Main does for the exeform (filecd from the metaXml, upper-cased), waits until
         /// its Shown has built the document, and returns the text of the Hangul stand-in; then runs more on the form.
@@ -93,16 +75,16 @@ namespace AlveLix.Tests
         {
             string first = null, second = null, stored = null, deleted = null;
             string text = FileView("fileview", "SIN", (f, hwp) =>
-                Answering(new[] { "서버로 저장", "서버로저장", "파일저장", "신구대비표" }, () =>
-                {
-                    Harness.Click(f, "buttonItem_서버로저장_Click");
-                    first = new clsCommon().getServerFileNameByStateHistoryId(clsDef.BookInfo.stateHistoryId, "SIN");
-                    Harness.Click(f, "buttonItem_서버로저장_Click");   // asks to overwrite, and keeps the file's id
-                    second = new clsCommon().getServerFileNameByStateHistoryId(clsDef.BookInfo.stateHistoryId, "SIN");
-                    stored = Harness.ServerFile(second);
-                    Harness.Click(f, "buttonItem_삭제_Click");   // and the delete takes it off the server again
-                    deleted = new clsCommon().getServerFileNameByStateHistoryId(clsDef.BookInfo.stateHistoryId, "SIN");
-                }));
+            {
+                Harness.AnswerBoxes(new List<string>(), accept: true);   // Return: Yes / OK
+                Harness.Click(f, "buttonItem_서버로저장_Click");
+                first = new clsCommon().getServerFileNameByStateHistoryId(clsDef.BookInfo.stateHistoryId, "SIN");
+                Harness.Click(f, "buttonItem_서버로저장_Click");   // asks to overwrite, and keeps the file's id
+                second = new clsCommon().getServerFileNameByStateHistoryId(clsDef.BookInfo.stateHistoryId, "SIN");
+                stored = Harness.ServerFile(second);
+                Harness.Click(f, "buttonItem_삭제_Click");   // and the delete takes it off the server again
+                deleted = new clsCommon().getServerFileNameByStateHistoryId(clsDef.BookInfo.stateHistoryId, "SIN");
+            });
             Assert.Contains(Old3 + "\t" + New3, text);
             Assert.Contains("(신 설)\t" + New4_2, text);
 

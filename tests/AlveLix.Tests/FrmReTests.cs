@@ -28,9 +28,7 @@ namespace AlveLix.Tests
                 // Mono's WindowsFormsSynchronizationContext posts through one control made on the first UI thread
                 var post = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
                 if (post != null) { var c = new Control(); c.CreateControl(); post.SetValue(null, c); }
-                var boxes = new Timer { Interval = 200 };
-                boxes.Tick += (s, e) => CloseMessageBoxes();
-                boxes.Start();
+                var boxes = Harness.AnswerBoxes(Messages, Answers);
                 var f = new FrmRe();
                 try
                 {
@@ -40,16 +38,6 @@ namespace AlveLix.Tests
                 }
                 finally { boxes.Stop(); f.Close(); f.Dispose(); }
             }, 180);
-        }
-
-        static void CloseMessageBoxes()
-        {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name.Contains("MessageBox")).ToList())
-            {
-                var text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                Messages.Add(box.Text + ": " + text?.GetValue(box));
-                if (Answers.Count > 0) box.DialogResult = Answers.Dequeue(); else box.Close();
-            }
         }
 
         /// <summary>Drives the dialog of type T when it is open (a user at the dialog), once.</summary>

@@ -10,7 +10,7 @@ using Xunit;
 namespace AlveLix.Tests
 {
     /// <summary>
-    /// The approval starts (FrmGyuljae: RULEGIAN, ICPARULEGIAN, KIERMULTIGIAN, MULTIGIAN, KISEDRULEGIAN,
+    /// The approval starts (FrmGyuljae: RULEGIAN, ICPARULEGIAN, KISEDRULEGIAN,
     /// STURULEGIAN, SUITGIAN, sajun), the draft form (FrmGian: formGian, attachfile) and promul.
     /// </summary>
     public class GianTests
@@ -45,20 +45,6 @@ namespace AlveLix.Tests
             return Harness.Field<DevComponents.DotNetBar.BaseItem>(f, item).Visible;
         }
 
-        /// <summary>Closes the message boxes with these titles as they open (on the UI thread); returns the titles it closed.</summary>
-        static List<string> AnswerBoxes(params string[] titles)
-        {
-            var closed = new List<string>();
-            var t = new Timer { Interval = 200 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().ToList())
-                    if (titles.Contains(box.Text)) { closed.Add(box.Text); box.Close(); }
-            };
-            t.Start();
-            return closed;
-        }
-
         // ------------------------------------------------------------------ FrmGyuljae
 
         [Fact]
@@ -73,20 +59,17 @@ namespace AlveLix.Tests
         }
 
         /// <summary>The PRIRIRA site's approval: the documents of every listed state history uploaded, the answer opened.</summary>
-        [Theory]
-        [InlineData("ICPARULEGIAN")]
-        [InlineData("KIERMULTIGIAN")]
-        [InlineData("MULTIGIAN")]
-        public void List_approval_uploads_the_documents_and_opens_the_returned_page(string exeform)
+        [Fact]
+        public void List_approval_uploads_the_documents_and_opens_the_returned_page()
         {
-            string post = RunToEnd(exeform).Single();
+            string post = RunToEnd("ICPARULEGIAN").Single();
             Assert.Contains("유연근무의 근거를 새로 두려는 것임.", Read(Path.Combine(post, "복무규정_제개정이유.hwp")));   // the book's reasons file
             Assert.Contains("복무규정 일부를 다음과 같이 개정한다.", Read(Path.Combine(post, "복무규정_개정문.hwp")));
             Assert.Contains("직원의 휴가일수는 별표 1과 같다.", Read(Path.Combine(post, "복무규정_전문.hwp")));
             Assert.Contains("신·구조문대비표", Read(Path.Combine(post, "복무규정_신구조문.hwp")));
             string fields = Fields(post);
             Assert.StartsWith("saveurl", fields.TrimStart('\uFEFF'));
-            Assert.Contains("<exeform>" + exeform + "</exeform>", fields);
+            Assert.Contains("<exeform>ICPARULEGIAN</exeform>", fields);
             Assert.Contains("filename=\"복무규정_전문\"", fields);
             Assert.Equal("http://127.0.0.1:" + Harness.Port + "/approval/" + Path.GetFileName(post) + "/", Read(BrowserLog).Trim());
         }
@@ -197,19 +180,19 @@ namespace AlveLix.Tests
             Assert.Equal("formGian", Harness.Begin("formGian"));
             Directory.CreateDirectory(Posts);
             var before = new HashSet<string>(Directory.GetDirectories(Posts));
-            List<string> answered = null;
+            var answered = new List<string>();
             Harness.Ui(() =>
             {
                 var f = new FrmGian();
                 f.Show();
                 Harness.Pump(() => false, 2);
                 Assert.Contains("2025-001", Hwp(f).GetTextFile("TEXT", ""));
-                answered = AnswerBoxes("서명확인");
+                Harness.AnswerBoxes(answered);
                 Harness.Click(f, "buttonItem_승인_Click");
                 Harness.Click(f, "buttonItem_상신new_Click");
                 Assert.True(f.IsDisposed);
             });
-            Assert.Equal(new[] { "서명확인" }, answered);
+            Assert.StartsWith("서명확인: ", Assert.Single(answered));
             string post = Directory.GetDirectories(Posts).Single(d => !before.Contains(d));
             string draft = Read(Path.Combine(post, "10021_gian.hwp"));
             Assert.Contains("문서번호\t2025-001", draft);

@@ -1,6 +1,7 @@
 // Test harness: starts AlveLix as run.sh does (the server stand-in and MariaDB beside it), either as its own
 // process, as its users start it, or in this process through clsFirst.getExeForm, as Program.Main starts it.
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -118,6 +119,29 @@ namespace AlveLix.Tests
             clsDef.velvetixDrive = "c:";
             clsDef.dtJun = new System.Data.DataTable();   // getExeForm fills it once a process
             return new clsFirst().getExeForm(new[] { meta });
+        }
+
+        /// <summary>
+        /// Answers the message boxes as they open, through a timer of the calling UI thread (its ticks run inside the
+        /// program's modal loops too): each box's title and text are added to shown, and it is answered with the next
+        /// of answers, else with its default button (Return) when accept, else closed.
+        /// </summary>
+        internal static System.Windows.Forms.Timer AnswerBoxes(List<string> shown, Queue<DialogResult> answers = null, bool accept = false)
+        {
+            var t = new System.Windows.Forms.Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    var text = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                    shown.Add(box.Text + ": " + text?.GetValue(box));
+                    if (answers != null && answers.Count > 0) box.DialogResult = answers.Dequeue();
+                    else if (accept) box.AcceptButton.PerformClick();
+                    else box.Close();
+                }
+            };
+            t.Start();
+            return t;
         }
 
         /// <summary>Runs UI work on an STA thread; fails when it doesn't finish in time (a message box waiting, say).</summary>
