@@ -306,18 +306,10 @@ namespace AlveLix
         /// </summary>
         public void prtHeaderFooter(IHwpObject axHwpCtrl1, string bookid)
         {
-            string query = string.Format("select BOOKID as ID, TITLE||'_'||STARTDT as TITLE_STARTDT,TITLE,BOOKCODE from TB_LM_RULEHISTORY where BOOKID={0} ", clsDef.BookInfo.bookId);
-            if (cComm.getConfig("dbms") == "MYSQL")
-            {
-                query = string.Format("select BOOKID as ID,concat(TITLE,'_',STARTDT) as TITLE_STARTDT,TITLE,BOOKCODE from TB_LM_RULEHISTORY where BOOKID={0} ", clsDef.BookInfo.bookId);
-            }
-
-            string bookcode = cComm.getDataFromDB(query, bookid, "BOOKCODE");
-            string lawname = cComm.getDataFromDB(query, bookid, "TITLE");
-
+            // 제목과 규정코드는 시작할 때 읽은 책 정보(getVariableFromDB)
             DeleteHeaderFooter(axHwpCtrl1);
-            header(axHwpCtrl1, lawname);
-            footer(axHwpCtrl1, cComm.getFooterStr(bookid), bookcode);
+            header(axHwpCtrl1, clsDef.BookInfo.lawTitle);
+            footer(axHwpCtrl1, cComm.getFooterStr(bookid), clsDef.BookInfo.bookcode);
         }
 
         public void DeleteHeaderFooter(IHwpObject axHwpCtrl1)
