@@ -5,18 +5,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevComponents.AdvTree
 {
-    public class AdvTreeNodeEventArgs : EventArgs
-    {
-        public AdvTreeNodeEventArgs(Node node) { Node = node; }
-        public Node Node { get; }
-    }
-    public delegate void AdvTreeNodeEventHandler(object sender, AdvTreeNodeEventArgs e);
-
     public class TreeNodeMouseEventArgs : MouseEventArgs
     {
         public TreeNodeMouseEventArgs(Node node, MouseButtons button, int clicks, int x, int y)
@@ -46,9 +38,6 @@ namespace DevComponents.AdvTree
             }
         }
 
-        public new Node GetNodeAt(int x, int y) { return base.GetNodeAt(x, y)?.Tag as Node; }
-        public new Node GetNodeAt(Point pt) { return GetNodeAt(pt.X, pt.Y); }
-
         /// <summary>The first node (depth first) whose DataKey, as text, equals dataKey; null if none.</summary>
         public Node FindNodeByDataKey(string dataKey)
         {
@@ -75,8 +64,6 @@ namespace DevComponents.AdvTree
 
         public event TreeNodeMouseEventHandler NodeClick;
         public event TreeNodeMouseEventHandler NodeDoubleClick;
-        public new event AdvTreeNodeEventHandler AfterCheck;
-        public event AdvTreeNodeEventHandler AfterNodeSelect;
 
         protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
         {
@@ -93,18 +80,6 @@ namespace DevComponents.AdvTree
             if (n == null) return;
             n.RaiseNodeDoubleClick();
             NodeDoubleClick?.Invoke(this, new TreeNodeMouseEventArgs(n, e.Button, e.Clicks, e.X, e.Y));
-        }
-        protected override void OnAfterCheck(TreeViewEventArgs e)
-        {
-            base.OnAfterCheck(e);
-            var n = e.Node?.Tag as Node;
-            if (n != null) AfterCheck?.Invoke(this, new AdvTreeNodeEventArgs(n));
-        }
-        protected override void OnAfterSelect(TreeViewEventArgs e)
-        {
-            base.OnAfterSelect(e);
-            var n = e.Node?.Tag as Node;
-            AfterNodeSelect?.Invoke(this, new AdvTreeNodeEventArgs(n));
         }
     }
 
