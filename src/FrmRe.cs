@@ -543,64 +543,60 @@ namespace AlveLix
 
         private void buttonItem_색상태그_Click(object sender, EventArgs e)
         {
-            try
+            tagWork("색상태그", (node, gNode) =>
             {
-                clsCommon.doc_root dc, dcG;
-                XmlNode node, gNode;
-                if (!getWorkNodes("색상태그", out dc, out dcG, out node, out gNode)) return;
-
                 FrmColorTag frmColor = new FrmColorTag();
                 frmColor.SetParent(this);
                 frmColor.JoNode = node;
                 frmColor.JoNode_G = gNewNode(gNode);
-                if (frmColor.ShowDialog(this) == DialogResult.OK) storeDc(dc, dcG, node);
-            }
-            catch (Exception ex)
-            {
-                clsCommon.WMsg(ex);
-            }
+                return frmColor;
+            });
         }
 
         private void buttonItem_개정태그_Click(object sender, EventArgs e)
         {
-            try
+            tagWork("개정태그", (node, gNode) =>
             {
-                clsCommon.doc_root dc, dcG;
-                XmlNode node, gNode;
-                if (!getWorkNodes("개정태그", out dc, out dcG, out node, out gNode)) return;
-
                 FrmInsertTag frmTag = new FrmInsertTag();
                 frmTag.SetParent(this);
                 frmTag.JoNode = node;
                 frmTag.JoNode_G = gNewNode(gNode);
                 // 부칙(부칙아래 조)은 개정문 구조 없이 본문만
                 frmTag._bBuchick = node.Name.Equals(clsDef.elem.buchick) || node.ParentNode.Name.Equals(clsDef.elem.buchick);
-                if (frmTag.ShowDialog(this) == DialogResult.OK) storeDc(dc, dcG, node);
-            }
-            catch (Exception ex)
-            {
-                clsCommon.WMsg(ex);
-            }
+                return frmTag;
+            });
         }
 
         private void buttonItem_오타수정_Click(object sender, EventArgs e)
+        {
+            tagWork("오타수정", (node, gNode) =>
+            {
+                if (gNode == null)
+                {
+                    clsCommon.WMsg("개정문에서 구조를 찾을수 없습니다!", "오타수정");
+                    return null;
+                }
+                FrmWrongText frmWrong = new FrmWrongText();
+                frmWrong.SetParent(this);
+                frmWrong.JoNode = node;
+                frmWrong.JoNode_G = gNewNode(gNode);
+                return frmWrong;
+            });
+        }
+
+        /// <summary>
+        /// 색상태그, 개정태그, 오타수정 : 선택된 구조의 사본으로 만든 작업창(newForm, null 이면 안 연다)에서 확인하면 반영
+        /// </summary>
+        private void tagWork(string work, Func<XmlNode, XmlNode, Form> newForm)
         {
             try
             {
                 clsCommon.doc_root dc, dcG;
                 XmlNode node, gNode;
-                if (!getWorkNodes("오타수정", out dc, out dcG, out node, out gNode)) return;
-                if (gNode == null)
-                {
-                    clsCommon.WMsg("개정문에서 구조를 찾을수 없습니다!", "오타수정");
-                    return;
-                }
+                if (!getWorkNodes(work, out dc, out dcG, out node, out gNode)) return;
 
-                FrmWrongText frmWrong = new FrmWrongText();
-                frmWrong.SetParent(this);
-                frmWrong.JoNode = node;
-                frmWrong.JoNode_G = gNewNode(gNode);
-                if (frmWrong.ShowDialog(this) == DialogResult.OK) storeDc(dc, dcG, node);
+                Form frm = newForm(node, gNode);
+                if (frm != null && frm.ShowDialog(this) == DialogResult.OK) storeDc(dc, dcG, node);
             }
             catch (Exception ex)
             {

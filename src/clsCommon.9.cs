@@ -77,21 +77,22 @@ namespace AlveLix
         #region xml 문서
 
         /// <summary>
-        /// xml 문자열을 doc_root 로 만든다. 잘못된 xml 이면 null
+        /// xml 문자열(bFile 이면 xml 파일)을 doc_root 로 만든다. 잘못된 xml 이거나 읽을 수 없으면 null
         /// </summary>
-        public doc_root getDocRoot(string xml)
+        public doc_root getDocRoot(string xml, bool bFile = false)
         {
             try
             {
                 doc_root dr = new doc_root();
                 dr.xdoc = new XmlDocument();
-                dr.xdoc.LoadXml(xml);
+                if (bFile) dr.xdoc.Load(xml);
+                else dr.xdoc.LoadXml(xml);
                 dr.root = dr.xdoc.DocumentElement;
                 return dr;
             }
             catch (Exception ex)
             {
-                LogWrite("getDocRoot 오류\r\n" + ex.Message);
+                LogWrite((bFile ? "getDocRootFromFile 오류 " + xml : "getDocRoot 오류") + "\r\n" + ex.Message);
                 return null;
             }
         }
@@ -101,19 +102,7 @@ namespace AlveLix
         /// </summary>
         public doc_root getDocRootFromFile(string fileName)
         {
-            try
-            {
-                doc_root dr = new doc_root();
-                dr.xdoc = new XmlDocument();
-                dr.xdoc.Load(fileName);
-                dr.root = dr.xdoc.DocumentElement;
-                return dr;
-            }
-            catch (Exception ex)
-            {
-                LogWrite("getDocRootFromFile 오류 " + fileName + "\r\n" + ex.Message);
-                return null;
-            }
+            return getDocRoot(fileName, true);
         }
 
         /// <summary>
