@@ -237,7 +237,9 @@ namespace AlveLix
                         clcommon.deleteFolder("TmpPath");
                     }
                     else if (sExe.Equals("downloadfile"))
+                    {
                         Application.Run(new FrmDownloadFile());
+                    }
                     else
                     {
                         clsCommon.WMsg("metaXml의 exeform 값이 잘못되었습니다.", "Main");
