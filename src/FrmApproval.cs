@@ -432,7 +432,7 @@ namespace AlveLix
             try
             {
                 string path = cComm.getConfig("ApprovalPath");
-                string resultPath = string.Format("{0}\\{1}{2}", path, clsDef.BookInfo.stateHistoryId, ".txt");
+                string resultPath = string.Format("{0}\\{1}{2}", path, clsDef.BookInfo.stateHistoryId, ".txt").Replace('\\', Path.DirectorySeparatorChar);
 
                 System.IO.FileStream fs = new System.IO.FileStream(resultPath, System.IO.FileMode.Append, System.IO.FileAccess.Write);
                 System.IO.StreamWriter sw = new System.IO.StreamWriter(fs, System.Text.Encoding.UTF8);

@@ -147,12 +147,14 @@ namespace AlveLix.Tests
             Assert.Contains("Process.Start (System.String fileName)", boxes[2]);
         }
 
+        /// <summary>The result file, in the approval folder the start empties: one line, this run's.</summary>
+        static string ApprovalResult => Text(Path.Combine(Harness.RunDir, "approval", "10021.txt")).Trim();
+
         [Fact]
         public void Approval_builds_one_pdf_with_the_annex_and_writes_y()
         {
-            string pdf = Run("approval\\10021.pdf"), result = Run("approval\\10021.txt");
+            string pdf = Run("approval\\10021.pdf");
             File.Delete(pdf);
-            File.Delete(result);
             Harness.WaitExit(Harness.Start("approval"), 90);
 
             // the draft's comparison table (신구조문대비표) with the new article, then the annex (별표 1)
@@ -161,7 +163,7 @@ namespace AlveLix.Tests
             Assert.Contains("신 구조문대비표", pages[0]);
             Assert.Contains("제4조의2(유연근무)", pages[0]);
             Assert.Contains("휴가일수표", pages[1]);
-            Assert.Equal("y", Text(result).Trim());
+            Assert.Equal("y", ApprovalResult);
         }
 
         [Fact]
