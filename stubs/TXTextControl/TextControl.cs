@@ -247,8 +247,9 @@ namespace TXTextControl
         private void AppendContent(RtfDocument doc, AppendSettings settings)
         {
             int end = TextLength;
-            bool newParagraph = (settings & (AppendSettings.StartWithNewParagraph | AppendSettings.UseSourceTextFormatting
-                                             | AppendSettings.NewPage | AppendSettings.StartWithNewSection)) != 0;
+            bool newParagraph = (settings & (AppendSettings.StartWithNewParagraph | AppendSettings.AppendParagraph
+                                             | AppendSettings.UseSourceTextFormatting | AppendSettings.NewPage
+                                             | AppendSettings.StartWithNewSection)) != 0;
             if (newParagraph && end > 0 && Text[end - 1] != '\n')
                 doc.Prepend("\n");
             if ((settings & AppendSettings.StartWithNewSection) != 0) Sections.AddAt(end);

@@ -150,6 +150,13 @@ namespace AlveLix.Tests
         /// <summary>The result file, in the approval folder the start empties: one line, this run's.</summary>
         static string ApprovalResult => Text(Path.Combine(Harness.RunDir, "approval", "10021.txt")).Trim();
 
+        /// <summary>SQL through the server stand-in, as the program sends it.</summary>
+        static void Sql(string sql)
+        {
+            using (var c = new System.Net.WebClient())
+                c.DownloadString(Harness.Server + "getQueryReq?sQuery=" + Uri.EscapeDataString(sql));
+        }
+
         [Fact]
         public void Approval_builds_one_pdf_with_the_annex_and_writes_y()
         {
@@ -162,6 +169,31 @@ namespace AlveLix.Tests
             Assert.Equal(2, pages.Length);
             Assert.Contains("신 구조문대비표", pages[0]);
             Assert.Contains("제4조의2(유연근무)", pages[0]);
+            Assert.Contains("휴가일수표", pages[1]);
+            Assert.Equal("y", ApprovalResult);
+        }
+
+        /// <summary>A 제정 book (the draft's rows made 제정): no comparison table, the full text built on the TX stand-in.</summary>
+        [Fact]
+        public void Approval_of_an_enacted_rule_builds_the_full_text_in_paragraphs()
+        {
+            string pdf = Run("approval\\10021.pdf");
+            File.Delete(pdf);
+            const string his = "REPLACE(XML, 'revcha=\"3\" revcd=\"{0}\"', 'revcha=\"3\" revcd=\"{1}\"')";
+            Sql("UPDATE TB_LM_RULEHISTORY SET REVCD = '제정' WHERE BOOKID = 1002; UPDATE TB_LM_LAWXML SET XML = "
+                + string.Format(his, "개정", "제정") + " WHERE STATEHISTORYID = 10021");
+            try { Harness.WaitExit(Harness.Start("approval"), 90); }
+            finally
+            {
+                Sql("UPDATE TB_LM_RULEHISTORY SET REVCD = '개정' WHERE BOOKID = 1002; UPDATE TB_LM_LAWXML SET XML = "
+                    + string.Format(his, "제정", "개정") + " WHERE STATEHISTORYID = 10021");
+            }
+
+            string[] pages = PdfPages(pdf);
+            Assert.DoesNotContain("신 구조문대비표", pages[0]);
+            // the title and the promulgation date each a paragraph of their own (AppendParagraph), then the articles
+            Assert.StartsWith("복무규정\n<최종공포일 2025.1.15.>", pages[0]);
+            Assert.Contains("제 1 조 (목적)", pages[0]);
             Assert.Contains("휴가일수표", pages[1]);
             Assert.Equal("y", ApprovalResult);
         }
