@@ -252,6 +252,8 @@ namespace TXTextControl
                                              | AppendSettings.StartWithNewSection)) != 0;
             if (newParagraph && end > 0 && Text[end - 1] != '\n')
                 doc.Prepend("\n");
+            // AppendParagraph: the text is a paragraph of its own, ended too
+            if ((settings & AppendSettings.AppendParagraph) != 0) doc.Runs.Add(new RtfRun { Text = "\n" });
             if ((settings & AppendSettings.StartWithNewSection) != 0) Sections.AddAt(end);
             InsertContent(end, 0, doc);
             Select(TextLength, 0);
