@@ -52,7 +52,7 @@ namespace AlveLix.Tests
 
         /// <summary>
         /// Runs downlaw as Program.Main opens it: the format dialog answered by choose, the folder dialog by the
-        /// folder, the other message boxes by OK (their texts returned).
+        /// folder, the message boxes by OK (the folder dialog's title and the boxes' texts returned).
         /// </summary>
         static List<string> DownLaw(string folder, Action<FrmSelectFormat> choose)
         {
@@ -66,20 +66,20 @@ namespace AlveLix.Tests
             {
                 var f = new FrmDownLaw();
                 Harness.Field<FolderBrowserDialog>(f, "folderBrowserDialog1").SelectedPath = folder;
+                var answering = Harness.AnswerBoxes(boxes, accept: true);
                 var timer = new Timer { Interval = 300 };
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form o in Application.OpenForms.Cast<Form>().ToArray())
+                    foreach (Form o in Application.OpenForms.Cast<Form>().Where(o => o.Visible).ToArray())
                     {
-                        if (!o.Visible || o is FrmDownLaw || o is FrmProgress || o is FrmProgress2) continue;
                         if (o is FrmSelectFormat sf)
                         {
                             choose(sf);
                             Harness.Field<Button>(sf, "buttonX_OK").PerformClick();
                         }
-                        else
+                        else if (o.Text == "Browse For Folder")
                         {
-                            boxes.Add(o.Text + ": " + string.Join(" ", o.Controls.Cast<Control>().Select(c => c.Text)));
+                            boxes.Add(o.Text);
                             o.DialogResult = DialogResult.OK;
                         }
                     }
@@ -88,6 +88,7 @@ namespace AlveLix.Tests
                 f.Show();
                 Assert.True(Harness.Pump(() => f.IsDisposed, 120), "downlaw did not end");
                 timer.Stop();
+                answering.Stop();
             }, 150);
             return boxes;
         }
