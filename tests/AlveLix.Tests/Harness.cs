@@ -20,6 +20,12 @@ namespace AlveLix.Tests
         internal static string Port => Environment.GetEnvironmentVariable("ALVELIX_PORT") ?? "18080";
         internal static string Server => "http://127.0.0.1:" + Port + "/";
 
+        static Harness()
+        {
+            // AlveLix.exe.config's setting, before the process's first request (a ServicePoint keeps the limit it was made with)
+            System.Net.ServicePointManager.DefaultConnectionLimit = 1000;
+        }
+
         static string FindRoot()
         {
             var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
@@ -115,7 +121,6 @@ namespace AlveLix.Tests
         {
             string meta = Prepare(exeform, arg);
             Environment.CurrentDirectory = RunDir;
-            System.Net.ServicePointManager.DefaultConnectionLimit = 1000;   // AlveLix.exe.config's setting
             clsDef.velvetixDrive = "c:";
             clsDef.dtJun = new System.Data.DataTable();   // getExeForm fills it once a process
             return new clsFirst().getExeForm(new[] { meta });
