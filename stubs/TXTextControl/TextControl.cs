@@ -247,16 +247,33 @@ namespace TXTextControl
         private void AppendContent(RtfDocument doc, AppendSettings settings)
         {
             int end = TextLength;
+            // CurrentFrame: a paragraph of its own (a title, a paragraph, item or tag of an article);
+            // NewFrame: an article's first content, which goes on after its title
             bool newParagraph = (settings & (AppendSettings.StartWithNewParagraph | AppendSettings.AppendParagraph
                                              | AppendSettings.UseSourceTextFormatting | AppendSettings.NewPage
-                                             | AppendSettings.StartWithNewSection)) != 0;
-            if (newParagraph && end > 0 && Text[end - 1] != '\n')
+                                             | AppendSettings.StartWithNewSection | AppendSettings.CurrentFrame)) != 0;
+            bool breakBefore = newParagraph && end > 0 && Text[end - 1] != '\n';
+            if (breakBefore)
                 doc.Prepend("\n");
             // AppendParagraph: the text is a paragraph of its own, ended too
             if ((settings & AppendSettings.AppendParagraph) != 0) doc.Runs.Add(new RtfRun { Text = "\n" });
             if ((settings & AppendSettings.StartWithNewSection) != 0) Sections.AddAt(end);
             InsertContent(end, 0, doc);
             Select(TextLength, 0);
+            _currentFrameBreak = breakBefore && (settings & AppendSettings.CurrentFrame) != 0 ? end : -1;
+        }
+
+        private int _currentFrameBreak = -1;
+
+        /// <summary>
+        /// The break a CurrentFrame append put before its text starts the new paragraph: the next selection
+        /// from it (the appended text, selected from the caret before the append) formats that paragraph alone.
+        /// </summary>
+        public new void Select(int start, int length)
+        {
+            if (start == _currentFrameBreak && length > 1) { start++; length--; }
+            _currentFrameBreak = -1;
+            base.Select(start, length);
         }
 
         internal void InsertContent(int start, int length, RtfDocument doc, TableCell target = null)

@@ -192,11 +192,13 @@ namespace AlveLix.Tests
 
             string[] pages = PdfPages(pdf);
             Assert.DoesNotContain("신 구조문대비표", pages[0]);
-            // the title and the promulgation date each a paragraph of their own (AppendParagraph), then the articles
+            // the title and the promulgation date each a paragraph of their own (AppendParagraph), then the articles,
+            // an article's title and its items each beginning a paragraph (CurrentFrame)
             var lines = pages[0].Split('\n');
             Assert.Contains("복무규정", lines);
             Assert.Contains("<최종공포일 2025.1.15.>", lines);
-            Assert.Contains("제 1 조 (목적)", pages[0]);
+            Assert.Contains("제 1 조 (목적)", lines);
+            Assert.Contains("1. \"직원\"이란 다음 각 목의 사람을 말한다.", lines);
             Assert.Contains("휴가일수표", pages[1]);
             Assert.Equal("y", ApprovalResult);
         }
