@@ -887,7 +887,9 @@ namespace AlveLix
                 else
                 {
                     string sWord = "“" + sWordFrom + "”" + cComm.getJosa(sWordFrom, true) + " “" + sWordTo + "”" + cComm.getJosa(sWordTo, false);
-                    if (hcnt == 0) gaeAdd(where + ((bJoBeforeGaejung && where == "") ? " " : " 중 ") + sWord + " 하고, ");
+                    // 조의 한 항(번호 0)은 번호 없이 " 내용중 " (FrmTXTFunc.gaeWordJoEha)
+                    bool bOneHang = node.Name.Equals(clsDef.elem.hang) && cComm.getNodeAttVal(node, clsDef.attr.contno).Equals("0");
+                    if (hcnt == 0) gaeAdd((bOneHang ? " 내용중 " : where + ((bJoBeforeGaejung && where == "") ? " " : " 중 ")) + sWord + " 하고, ");
                     else gaeAdd(sWord + " 하고, ");
                 }
             }

@@ -495,6 +495,7 @@ namespace AlveLix
                     conts[i].InnerText = lines[i];
 
                 copyConts(node, gNode);
+                changeGaeJung(node, gNode);
                 storeDc(dc, dcG, node);
             }
             catch (Exception ex)

@@ -115,6 +115,13 @@ namespace AlveLix.Tests
             Assert.Contains("제①항 중 “한다”를 “하되, 부서장은 업무 사정에 따라 1시간의 범위에서 조정할 수 있다”로 한다.", text);
             Assert.Contains("제4조의2(유연근무) 를 다음과 같이 신설한다.", text);
             Assert.Contains(New4_2, text);
+
+            // the changed paragraph numbered 0, as an article's one paragraph is: no paragraph number
+            const string no = "UPDATE TB_LM_LAWXML SET XML = REPLACE(XML, 'contno=\"{0}\" f_contno=\"{0}\" gbn=\"chg\"', 'contno=\"{1}\" f_contno=\"{1}\" gbn=\"chg\"') WHERE STATEHISTORYID = 10021";
+            Harness.Sql(string.Format(no, 1, 0));
+            try { text = FileView("fileview", "GAE"); }
+            finally { Harness.Sql(string.Format(no, 0, 1)); }
+            Assert.Contains("제3조(근무시간)  내용중 “한다”를 “하되, 부서장은 업무 사정에 따라 1시간의 범위에서 조정할 수 있다”로 한다.", text);
         }
 
         [Fact]

@@ -151,13 +151,6 @@ namespace AlveLix.Tests
         /// <summary>The result file, in the approval folder the start empties: one line, this run's.</summary>
         static string ApprovalResult => Text(Path.Combine(Harness.RunDir, "approval", "10021.txt")).Trim();
 
-        /// <summary>SQL through the server stand-in, as the program sends it.</summary>
-        static void Sql(string sql)
-        {
-            using (var c = new System.Net.WebClient())
-                c.DownloadString(Harness.Server + "getQueryReq?sQuery=" + Uri.EscapeDataString(sql));
-        }
-
         [Fact]
         public void Approval_builds_one_pdf_with_the_annex_and_writes_y()
         {
@@ -181,12 +174,12 @@ namespace AlveLix.Tests
             string pdf = Run("approval\\10021.pdf");
             File.Delete(pdf);
             const string his = "REPLACE(XML, 'revcha=\"3\" revcd=\"{0}\"', 'revcha=\"3\" revcd=\"{1}\"')";
-            Sql("UPDATE TB_LM_RULEHISTORY SET REVCD = '제정' WHERE BOOKID = 1002; UPDATE TB_LM_LAWXML SET XML = "
+            Harness.Sql("UPDATE TB_LM_RULEHISTORY SET REVCD = '제정' WHERE BOOKID = 1002; UPDATE TB_LM_LAWXML SET XML = "
                 + string.Format(his, "개정", "제정") + " WHERE STATEHISTORYID = 10021");
             try { Harness.WaitExit(Harness.Start("approval"), 90); }
             finally
             {
-                Sql("UPDATE TB_LM_RULEHISTORY SET REVCD = '개정' WHERE BOOKID = 1002; UPDATE TB_LM_LAWXML SET XML = "
+                Harness.Sql("UPDATE TB_LM_RULEHISTORY SET REVCD = '개정' WHERE BOOKID = 1002; UPDATE TB_LM_LAWXML SET XML = "
                     + string.Format(his, "제정", "개정") + " WHERE STATEHISTORYID = 10021");
             }
 

@@ -308,23 +308,28 @@ namespace AlveLix.Tests
                 Assert.Equal("20250701", Att(Law("descendant::jo[@contid='1320']"), "sihangstart"));
                 Assert.Equal("20250701", Att(GLaw("descendant::jo[@contid='1320']"), "sihangstart"));
 
-                // 맞춤법검사: the text corrected in Hangul comes back into each paragraph
-                Select(f, "1320");
+                // 맞춤법검사 of the revised 제3조: the text corrected in Hangul comes back into each paragraph, and into
+                // the comparison (gaejung) where it changes the paragraph
+                Select(f, "1310");
+                const string sChecked = "② 점심시간은 정오부터 오후 1시까지로 한다(맞춤법 확인).";
                 string shown = null;
                 OnDialog<FrmSpellCheck>(d =>
                 {
                     var hwp = Field<clsWin.hwpAuto>(d, "hwp1").axHwpCtrl1_auto;
                     shown = hwp.GetTextFile("TEXT", "");
-                    hwp.SetTextFile(shown.Replace("따로 정한다", "따로 정한다(맞춤법 확인)"), "TEXT", "");
+                    hwp.SetTextFile(shown.Replace("1시까지로 한다", "1시까지로 한다(맞춤법 확인)"), "TEXT", "");
                     Call(d, "buttonItem3_Click");
-                }, d => Member(d, "hwp1") != null && Field<clsWin.hwpAuto>(d, "hwp1").axHwpCtrl1_auto.GetTextFile("TEXT", "").Contains("정한다"));
+                }, d => Member(d, "hwp1") != null && Field<clsWin.hwpAuto>(d, "hwp1").axHwpCtrl1_auto.GetTextFile("TEXT", "").Contains("1시까지로"));
                 Click(f, "맞춤법검사c");
                 NoMessages();
-                Assert.Contains("유연근무를 할 수 있다", shown);
+                Assert.Contains("근무시간은 오전 9시부터", shown);
                 Assert.True(f.맞춤법검사c.Enabled);
-                Assert.Equal("② 유연근무의 신청과 승인 절차는 따로 정한다(맞춤법 확인).", Law("descendant::jo[@contid='1320']/hang[@contno='2']/cont").InnerText);
-                Assert.Equal("① 직원은 부서장의 승인을 받아 유연근무를 할 수 있다.", Law("descendant::jo[@contid='1320']/hang[@contno='1']/cont").InnerText);
-                Assert.Equal("② 유연근무의 신청과 승인 절차는 따로 정한다(맞춤법 확인).", GLaw("descendant::jo[@contid='1320']/new/hang[@contno='2']/cont").InnerText);
+                Assert.Equal(sChecked, Law("descendant::jo[@contid='1310']/hang[@contno='2']/cont").InnerText);
+                Assert.StartsWith("① 직원의 근무시간은", Law("descendant::jo[@contid='1310']/hang[@contno='1']/cont").InnerText);
+                Assert.Equal(sChecked, GLaw("descendant::jo[@contid='1310']/new/hang[@contno='2']/cont").InnerText);
+                var gaejung = GLaw("descendant::jo[@contid='1310']/gaejung/hang[@contno='2']");
+                Assert.Equal("chg", Att(gaejung, "gbn"));
+                Assert.Equal(sChecked, gaejung.SelectSingleNode("cont_sin").InnerText);
 
                 // 별표개정내역 of the annex: the comparison XML's comment
                 Select(f, "1500");

@@ -113,6 +113,13 @@ namespace AlveLix.Tests
             }
         }
 
+        /// <summary>SQL through the server stand-in, as the program sends it.</summary>
+        internal static void Sql(string sql)
+        {
+            using (var c = new System.Net.WebClient())
+                c.DownloadString(Server + "getQueryReq?sQuery=" + Uri.EscapeDataString(sql));
+        }
+
         /// <summary>
         /// Starts the program in this process as Program.Main does up to its window: the run folder as the
         /// working directory, and clsFirst.getExeForm on the metaXml a web page passes. Returns the exeform.
