@@ -869,6 +869,8 @@ namespace AlveLix
         private void gaeJoEha(IHwpObject axHwpCtrl1, XmlNode node, bool bJoBeforeGaejung)
         {
             string where = node.Name.Equals(clsDef.elem.jo) ? "" : gaeWhere(node);
+            // 조의 한 항(번호 0)은 번호 없이 " 내용중 " (FrmTXTFunc.gaeWordJoEha)
+            bool bOneHang = node.Name.Equals(clsDef.elem.hang) && cComm.getNodeAttVal(node, clsDef.attr.contno).Equals("0");
 
             XmlNodeList ghists = node.SelectNodes(clsDef.gElem.ghist + "[@gbn=\"" + clsDef.gbnVal.chg + "\"]");
             for (int hcnt = 0; hcnt < ghists.Count; hcnt++)
@@ -887,8 +889,6 @@ namespace AlveLix
                 else
                 {
                     string sWord = "“" + sWordFrom + "”" + cComm.getJosa(sWordFrom, true) + " “" + sWordTo + "”" + cComm.getJosa(sWordTo, false);
-                    // 조의 한 항(번호 0)은 번호 없이 " 내용중 " (FrmTXTFunc.gaeWordJoEha)
-                    bool bOneHang = node.Name.Equals(clsDef.elem.hang) && cComm.getNodeAttVal(node, clsDef.attr.contno).Equals("0");
                     if (hcnt == 0) gaeAdd((bOneHang ? " 내용중 " : where + ((bJoBeforeGaejung && where == "") ? " " : " 중 ")) + sWord + " 하고, ");
                     else gaeAdd(sWord + " 하고, ");
                 }

@@ -167,7 +167,7 @@ namespace AlveLix
         }
 
         /// <summary>
-        /// 본문 구조의 내용(cont)을 개정문의 같은 위치에 복사한다
+        /// 본문 구조의 내용(cont)을 개정문의 같은 위치에 복사하고, 개정된 조면 gaejung에도 반영한다
         /// </summary>
         private void copyConts(XmlNode node, XmlNode gNode)
         {
@@ -179,6 +179,7 @@ namespace AlveLix
                 XmlNode gCont = gTarget.SelectSingleNode(contPath(cont, node));
                 if (gCont != null) gCont.InnerText = cont.InnerText;
             }
+            changeGaeJung(node, gNode);
         }
 
         /// <summary>
@@ -405,7 +406,6 @@ namespace AlveLix
                 if (edit.ShowDialog(this) != DialogResult.OK) return;
 
                 copyConts(node, gNode);
-                changeGaeJung(node, gNode);
                 storeDc(dc, dcG, node);
             }
             catch (Exception ex)
@@ -495,7 +495,6 @@ namespace AlveLix
                     conts[i].InnerText = lines[i];
 
                 copyConts(node, gNode);
-                changeGaeJung(node, gNode);
                 storeDc(dc, dcG, node);
             }
             catch (Exception ex)
