@@ -16,7 +16,7 @@ namespace AlveLix
             {
                 IDHwpCtrlCode 컨트롤 = (IDHwpCtrlCode)axHwpCtr_0.HeadCtrl;
 
-                while (컨트롤 != null && 컨트롤 != axHwpCtr_0.LastCtrl)
+                while (컨트롤 != null)
                 {
                     string 컨트롤종류 = 컨트롤.CtrlID.ToString();
 
@@ -100,6 +100,7 @@ namespace AlveLix
             }
             catch (Exception ex)
             {
+                clsCommon.WMsg(ex);
             }
             finally
             {
