@@ -392,7 +392,7 @@ namespace AlveLix
                     SavePath = Path.Combine(oCls.getConfig("TmpPath"), oCls.getID("FileID") + ".hwpx");
                 }
 
-                axHwpCtrl_Source.SaveAs(SavePath, "HWP", "");
+                axHwpCtrl_Source.SaveAs(SavePath, saveExtension(SavePath), "");
                 //2016. 5. 17. Clear Pararam을 "true"에서 "1"로 수정
                 if (bclear) axHwpCtrl_Source.Clear("1");
                 // The target opens the file just written, with the format chosen from its
