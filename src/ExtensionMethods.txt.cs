@@ -137,8 +137,9 @@ namespace AlveLix
         /// 텍스트를 찾아서 바꾸기
         public static Boolean ReplaceString(this IHwpObject axHwpCtrl1, string s1, string s2)
         {
-            // Probe search, run downward from the caret. If it finds nothing, the method returns
+            // Probe search, run downward from the document start. If it finds nothing, the method returns
             // false without opening the replace action at all.
+            axHwpCtrl1.MoveFirstPage();
             int iFoundPos = 0;
             FindStringPos(axHwpCtrl1 , s1, 0, ref iFoundPos);
 
@@ -338,6 +339,10 @@ namespace AlveLix
             catch (Exception ex)
             {
                 clsCommon.WMsg(ex);
+            }
+            finally
+            {
+                axHwpCtr_0.CtlEditMode(BEditableTF);
             }
         }
 
