@@ -111,15 +111,16 @@ namespace AlveLix
                 clsCommon.doc_root doc = cComm.getDocRoot(strXml);
 
                 // 2014.5.7 신조서 제출의서 여부를 TX 구조 XML로 판단하도록 업데이트
+                string returnMent;
                 if (cComm.canSinGu(doc, clsDef.BookInfo.revCha, false, "신구조문대비표가"))
                 {
-                    string returnMent = downSin(getPath);
+                    returnMent = downSin(getPath);
                 }
                 else
                 {
-                    string returnMent = downJun(getPath);
+                    returnMent = downJun(getPath);
                 }
-                sResultYN = "Y";
+                sResultYN = returnMent == "" ? "N" : "Y";
             }
             catch (Exception)
             {
@@ -154,6 +155,7 @@ namespace AlveLix
                         bool hasByul = false;
                         clsDef.filecd = "SIN";
                         bool isSucess = createSinHWP(textControl1, textControl2, axHwpCtrl1, hasByul);
+                        if (!isSucess) return "";
 
 
                         #region Pdf파일 만들기
@@ -372,6 +374,7 @@ namespace AlveLix
                 }
                 catch
                 {
+                    return false;
                 }
                 #endregion
 
