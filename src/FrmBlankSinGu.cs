@@ -67,6 +67,7 @@ namespace AlveLix
                     cComm.ProcessEnd(clsDef.ProcessEndExe, clsDef.winTitle, Application.ProductName + ".vshost");
                     this.Close();
                     Application.Exit();
+                    return;
                 }
                 formShow();
                 this.WindowState = FormWindowState.Maximized;
