@@ -372,7 +372,6 @@ namespace AlveLix
 
                     }
 
-                    clsDef.revTagDt = "7777.12.12";
                     if (clsDef.revTagDt.StartsWith("6666") || clsDef.revTagDt.StartsWith("7777"))
                     {
 
@@ -531,7 +530,8 @@ namespace AlveLix
                 {
                     getDate(textBoxX4_시행차수.Text);
                 }
-                _nStartcha = Convert.ToInt32(textBoxX4_시행차수.Text.Trim());
+                Int32 nStartcha;
+                if (Int32.TryParse(textBoxX4_시행차수.Text.Trim(), out nStartcha)) _nStartcha = nStartcha;
             }
         }
 
@@ -1095,12 +1095,12 @@ namespace AlveLix
                                     }
                                     else
                                     {
-                                        if (sNewContsubno != sOldContsubno || sNewContsubno != "0")
+                                        if (sOldContsubno != "0" && sOldContsubno != "")
                                         {
                                             if (clsDef.site == clsDef.SiteList.MELTERIX || clsDef.contTitleLikeMelterix)
-                                                MoveTag = string.Format("{0}제{1}의{2}{3}에서 이동 {4}{5}", clsDef.revTag.LTagSQUARE, sOldContno, cComm.HNAME(findNode.Name), sOldContsubno, sRevTag, clsDef.revTag.RTagSQUARE);
+                                                MoveTag = string.Format("{0}제{1}{2}의{3}에서 이동 {4}{5}", clsDef.revTag.LTagSQUARE, sOldContno, cComm.HNAME(findNode.Name), sOldContsubno, sRevTag, clsDef.revTag.RTagSQUARE);
                                             else
-                                                MoveTag = string.Format("{0}종전 제{1}의{2}{3}에서 이동 {4}{5}", clsDef.revTag.LTagSQUARE, sOldContno, cComm.HNAME(findNode.Name), sOldContsubno, sRevTag, clsDef.revTag.RTagSQUARE);
+                                                MoveTag = string.Format("{0}종전 제{1}{2}의{3}에서 이동 {4}{5}", clsDef.revTag.LTagSQUARE, sOldContno, cComm.HNAME(findNode.Name), sOldContsubno, sRevTag, clsDef.revTag.RTagSQUARE);
                                         }
                                         else
                                         {
@@ -1365,6 +1365,7 @@ namespace AlveLix
 
                 clsCommon.WMsg(rPath, "GLawAttrUpdate 실패");
                 cComm.LogWrite(rPath);
+                return false;
             }
 
             return true;
@@ -1456,6 +1457,7 @@ namespace AlveLix
 
                 clsCommon.WMsg(rPath, "신규생성실패");
                 cComm.LogWrite(rPath);
+                return false;
             }
 
             return true;
