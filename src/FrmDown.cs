@@ -162,8 +162,9 @@ namespace AlveLix
                 // fall in that range.
                 this.sliderItem1.Value = clsDef.viewSize;
             }
-            catch
+            catch (Exception ex)
             {
+                clsCommon.WMsg(ex);
             }
             finally
             {
