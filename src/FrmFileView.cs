@@ -576,7 +576,7 @@ namespace AlveLix
                     || clsDef.filecd.Equals(clsDef.RaltatixProcList.DoSajunBogo)
                     || clsDef.filecd.Equals(clsDef.RaltatixProcList.LastAn))
                 {
-                    clsDef.fileview = "1";
+                    if (cComm.getServerFileName(clsDef.BookInfo.stateHistoryId, "", clsDef.filecd, false) != string.Empty) clsDef.fileview = "1";
                     clsDef.RaltatixProc4an = clsDef.filecd;
                     panelEx_hwp.BringToFront();
                     if (clsDef.fileview == "1")
