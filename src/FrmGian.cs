@@ -490,7 +490,7 @@ namespace AlveLix
             if (clsWin.hwpAutomation)
             {
                 // Checks the HWP process is still running before any automation call on it.
-                if (clsWin.axHwpCtrl1_auto_isNull(hwp1.processId))
+                if (hwp1 == null || clsWin.axHwpCtrl1_auto_isNull(hwp1.processId))
                 {
                     clsCommon.WMsg("한글창이 닫혔습니다.\r프로그램 종료후 다시시작하세요.", "buttonItem_승인_Click");
                     return;
@@ -612,7 +612,7 @@ namespace AlveLix
 
         private void buttonItem_reject_Click(object sender, EventArgs e)
         {
-            if (clsWin.hwpAutomation)
+            if (clsWin.hwpAutomation && hwp1 != null)
             {
                 buttonItem_reject_auto(hwp1.axHwpCtrl1_auto);
             }
@@ -1021,6 +1021,7 @@ namespace AlveLix
         private void listView_DragDrop(object sender, DragEventArgs e)
         {
             string[] files = (string[])e.Data.GetData(DataFormats.FileDrop, false);
+            if (files == null) return;
 
             for (int i = 0; i < files.Length; i++)
             {
