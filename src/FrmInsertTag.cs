@@ -287,13 +287,13 @@ namespace AlveLix
                         // Copies the same value into the statute cont's show-tag. This runs only
                         // when a comparison node is present, and it writes even when the value is
                         // empty.
-                        if (joitem.Attributes[clsDef.gbnVal.showtag] == null)
+                        if (joitem != null && joitem.Attributes[clsDef.gbnVal.showtag] == null)
                         {
                             XmlAttribute attr = _JoNode.OwnerDocument.CreateAttribute(clsDef.gbnVal.showtag);
                             attr.Value = sTvalue;
                             joitem.Attributes.SetNamedItem(attr);
                         }
-                        else
+                        else if (joitem != null)
                         {
                             joitem.Attributes[clsDef.gbnVal.showtag].Value = sTvalue;
                         }
