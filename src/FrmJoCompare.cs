@@ -284,6 +284,7 @@ namespace AlveLix
 						{
 							text4 = text3.Substring(text3.IndexOf(text10) + 1).Trim();
 							text2 = this.cComm.selectInt(text11);
+							text5 = string.Empty;
 						}
 						if (text5.Replace(" ", "").Trim().Contains("조의"))
 						{
