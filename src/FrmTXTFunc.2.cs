@@ -67,6 +67,8 @@ namespace AlveLix
                         , cComm.getNodeAttVal(node, clsDef.attr.serverfilename)
                         , "new" });
                 }
+
+                appendText(TX, clsDef.PARASTYPE.gaeBody, TXTextControl.AppendSettings.None, sConts);
             }
             catch (Exception e) {
                 string serr = string.Format("nodeName={0} \rcontid={1} \rcontno={2} \r{3}" , node.Name, cComm.getNodeAttVal(node, clsDef.attr.contid), cComm.getNodeAttVal(node, clsDef.attr.contno), e.ToString());
@@ -321,7 +323,7 @@ namespace AlveLix
 
                 if (node.Name.Equals(clsDef.elem.buchick)) {
                     if (html.Contains("7777.12.31"))
-                        html = html.Replace("&lt;7777.12.31&gt;", "");
+                        html = html.Replace("<7777.12.31>", "");
 
                     _sBuchickHtml[_nBuchickcnt] = html;
                     _nBuchickcnt++;
