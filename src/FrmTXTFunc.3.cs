@@ -534,6 +534,9 @@ namespace AlveLix
                 // merge of the comment cell.
                 int iii = 0;
                 TableCell stTable   = null;
+                int lastIdx = dt.Rows.Count - 1;
+                while (lastIdx >= 0 && dt.Rows[lastIdx]["old"].ToString().Equals("") && dt.Rows[lastIdx]["new"].ToString().Equals(""))
+                    lastIdx--;
                 foreach (DataRow row in dt.Rows)
                 {
                     // 항내용이 없이 항번만 있으면 표시안됨.
@@ -542,6 +545,7 @@ namespace AlveLix
 
                     borderTop[0] = "";
                     borderTop[1] = "";
+                    highlight[0] = "";
                     iii++;
                     strArray1[0] = row["old"].ToString();
                     strArray1[1] = row["new"].ToString();
@@ -558,13 +562,13 @@ namespace AlveLix
                     }
                     // The comment is written only in the last row of the article, and that last
                     // row's cells are then merged with the earlier ones.
-                    if (dt.Rows.IndexOf(row) == dt.Rows.Count - 1)
+                    if (dt.Rows.IndexOf(row) == lastIdx)
                         strArray1[2] = isCommentString;
 
                     insertTableColumn(TX, myTable, false, strArray1, true, borderTop, highlight);
 
                     // 종료조문 넣을 때 음영 강조 안됨.
-                    if(dt.Rows.IndexOf(row) == dt.Rows.Count-1)
+                    if(dt.Rows.IndexOf(row) == lastIdx)
                     {
                         // Every cell of the article's last row gets a bottom border, closing the
                         // article block.
