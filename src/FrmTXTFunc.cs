@@ -866,7 +866,7 @@ namespace AlveLix
                     else
                         sCur = clsDef.attr.createstate;
 
-                    if (child.Attributes[clsDef.attr.startcha].Value.Equals(_sRevCha))
+                    if (cComm.getNodeAttVal(child, clsDef.attr.startcha).Equals(_sRevCha))
                     {
                         // A deletion recorded in curstate wins over createstate, so deleted nodes
                         // are always written as deletions.
