@@ -282,9 +282,9 @@ namespace AlveLix
         {
             try
             {
-                // The control is cleared first, so with append set to false only the converted
+                // With append set to false the control is cleared first, so only the converted
                 // document remains.
-                TX.ResetContents();
+                if (!append) TX.ResetContents();
 
                 string sUserPath = cComm.getConfig("TmpPath");
                 if (!Directory.Exists(sUserPath)) Directory.CreateDirectory(sUserPath);
@@ -773,7 +773,7 @@ namespace AlveLix
                         if ((adjustWidth != 0) && (adjustWidth < img.HorizontalScaling)) 
                         {
                             img.HorizontalScaling = adjustWidth;
-                            img.VerticalScaling = adjustHeight;
+                            img.VerticalScaling = (adjustHeight != 0) ? adjustHeight : adjustWidth;
                         }
                     }
 
