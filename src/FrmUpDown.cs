@@ -311,14 +311,22 @@ namespace AlveLix
                 // timeout ending the request.
                 wc.Timeout = new TimeSpan(0, 15, 0); //20231213 타임아웃 15분
                 // .Result blocks the UI thread until the server answers or the timeout expires.
-                var response = wc.PostAsync(url, formData).Result;
+                HttpResponseMessage response;
+                string result2;
+                try
+                {
+                    response = wc.PostAsync(url, formData).Result;
 
-                cComm.LogWrite(" - 0005 weblinkUrlL호출후 " + url + " weblinkUrl호출후");
+                    cComm.LogWrite(" - 0005 weblinkUrlL호출후 " + url + " weblinkUrl호출후");
 
-                string result2 = response.Content.ReadAsStringAsync().Result.Trim();
-                // Disposing the form content also disposes the two file stream contents added to
-                // it.
-                formData.Dispose();
+                    result2 = response.Content.ReadAsStringAsync().Result.Trim();
+                }
+                finally
+                {
+                    // Disposing the form content also disposes the two file stream contents added to
+                    // it.
+                    formData.Dispose();
+                }
 
                 cComm.LogWrite(" - 0005 weblinkUrlL호출후 result2.ToString() = " + result2.ToString() + " result2.ToString()");
 
