@@ -828,8 +828,8 @@ namespace AlveLix
 
         /// <summary>
         /// True when the GLAW article with this bcontid already carries an iban_jo, which means the
-        /// review result has been applied. _GLAW is parsed again on every call, so the answer
-        /// reflects the document as it was when the dialog opened, not edits made while saving.
+        /// review result has been applied. The parsed _dcGLaw is read, so the answer reflects
+        /// edits already made while saving.
         /// </summary>
         private bool isSimsaApplied(string bcontId)
         {
@@ -837,7 +837,7 @@ namespace AlveLix
             try
             {
                 string xp = "descendant::jo[@bcontid=\"" + bcontId + "\"]";
-                clsCommon.doc_root dcG = cComm.getDocRoot(this._GLAW);
+                clsCommon.doc_root dcG = this._dcGLaw;
                 XmlNode nG = dcG.root.SelectSingleNode(xp);
                 // An article missing from GLAW counts as not applied.
                 if (nG == null) return false;
@@ -865,7 +865,7 @@ namespace AlveLix
             try
             {
                 string xp = "descendant::jo[@contid=\"" + bcontId + "\"]";
-                clsCommon.doc_root dcG = cComm.getDocRoot(this._GLAW);
+                clsCommon.doc_root dcG = this._dcGLaw;
                 XmlNode nG = dcG.root.SelectSingleNode(xp);
                 if (nG == null) return false;
                 XmlNode bIban_jo = nG.SelectSingleNode(clsDef.elem.iban_jo);
@@ -1374,7 +1374,7 @@ namespace AlveLix
                         // radios.
                         if (sgig!="nn")
                         newtrStr = string.Format(
-"<tr id=\"{11}\"><th><input type=\"radio\" {7} name=\"radio{0}{5}\" id=\"{1}\" value=\"I\" work=\"{11}\" bcontid=\"{9}\" current=\"{10}\"/></th><th><input type=\"radio\" {8} name=\"radio{0}{5}\" id=\"{1}\" value=\"S\" work=\"{11}\" bcontid=\"{9}\" current=\"{10}\" /></th><th id=\"{1}\">{2}</th><th id=\"{3}\">{4}</th><th id=\"{5}\">{6}</th><th></th></tr>",
+"<tr id=\"{11}\"><th><input type=\"radio\" {7} name=\"radio{0}{5}{9}\" id=\"{1}\" value=\"I\" work=\"{11}\" bcontid=\"{9}\" current=\"{10}\"/></th><th><input type=\"radio\" {8} name=\"radio{0}{5}{9}\" id=\"{1}\" value=\"S\" work=\"{11}\" bcontid=\"{9}\" current=\"{10}\" /></th><th id=\"{1}\">{2}</th><th id=\"{3}\">{4}</th><th id=\"{5}\">{6}</th><th></th></tr>",
                             jeCont3[0],
                             jeCont3[0],
                             jeCont[0],
