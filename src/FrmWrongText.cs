@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
@@ -235,7 +236,15 @@ namespace AlveLix
             // updateCont writes into the nodes the caller handed over, so the caller sees the
             // edits through its own references. Cancel leaves any changes already staged in the
             // grid unapplied.
-            updateCont();
+            try
+            {
+                updateCont();
+            }
+            catch (XmlException ex)
+            {
+                clsCommon.WMsg(ex.Message);
+                return;
+            }
 
             string sOuter = _JoNode.OuterXml;
             string sOuter_gae = _JoNode_G.OuterXml;
@@ -267,6 +276,9 @@ namespace AlveLix
 
         private void updateCont()//수정내용 조문에 업데이트
         {            
+            List<KeyValuePair<XmlNode, string>> written = new List<KeyValuePair<XmlNode, string>>();
+            try
+            {
             foreach (DataRow drJo in _dtJo.Rows)
             {
                 XmlNode nodeBon = null;
@@ -292,15 +304,24 @@ namespace AlveLix
                 if (nodeBon != null)
                 {
                     // The cell text is parsed as XML, so a bracket or ampersand typed without an
-                    // entity throws here, and no other part of the save catches it.
+                    // entity throws here; the nodes already written are then restored.
+                    written.Add(new KeyValuePair<XmlNode, string>(nodeBon, nodeBon.InnerXml));
                     nodeBon.InnerXml = st1;
                 }
 
                 XmlNode node_gae = _JoNode_G.SelectSingleNode(sbonExpress);
                 if (node_gae != null)
                 {
+                    written.Add(new KeyValuePair<XmlNode, string>(node_gae, node_gae.InnerXml));
                     node_gae.InnerXml = st2;
                 }
+            }
+            }
+            catch (XmlException)
+            {
+                for (int ii = written.Count - 1; ii >= 0; ii--)
+                    written[ii].Key.InnerXml = written[ii].Value;
+                throw;
             }
         }
 
