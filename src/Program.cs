@@ -372,14 +372,15 @@ namespace AlveLix
                 httpSkt.Connect(targetUri.Host, targetUri.Port);
 
                 WebPostRequest.SendRequest(httpSkt, "GET / HTTP/1.1\r\n" +
-                                    "Host: " + url + data + "\r\n\r\n");
+                                    "Host: " + url + data + "\r\n" +
+                                    "Connection: close\r\n\r\n");
 
                 byte[] buffer = new byte[64000];
 
                 StringBuilder sb = new StringBuilder(buffer.Length);
 
                 // Reading continues until Receive returns 0, that is, until the peer closes the
-                // connection; a peer that keeps the connection open leaves this loop blocked.
+                // connection, which the request's "Connection: close" asks it to do.
                 int recvSize = httpSkt.Receive(buffer, buffer.Length, 0);
 
                 while (recvSize.Equals(0) == false)
