@@ -380,7 +380,6 @@ namespace AlveLix
                             }
                             else
                                 newTNode.Checked = true;
-                            newTNode.Checked = true;
                         }
                         pnode.Nodes.Add(newTNode);
                     }
