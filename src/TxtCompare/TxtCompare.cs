@@ -149,7 +149,7 @@ namespace TxtCompare
                     int l2 = pFinalResult2.m_pResult[i].m_nWordLen;
 
                     String diffresult = String.Empty;
-                    if (_Compare(pFinalResult1.m_pResult[i].m_pWord, "-") == 0)
+                    if (_Compare(pFinalResult1.m_pResult[i].m_pWord, null) == 0)
                     {
                         // Insertions are positioned in the new text; deletions and changes are
                         // positioned in the old one.
@@ -159,7 +159,7 @@ namespace TxtCompare
                         // word goes into from.
                         _dtChange.Rows.Add(new Object[] { diffresult, _gbn, ptr1, "inserted", pFinalResult1.m_pResult[i].m_nWordLen, pFinalResult2.m_pResult[i].m_pWord, "" });
                     }
-                    else if (_Compare(pFinalResult2.m_pResult[i].m_pWord, "-") == 0)
+                    else if (_Compare(pFinalResult2.m_pResult[i].m_pWord, null) == 0)
                     {
                         diffresult = String.Format("pos {0} deleted {1} chars {2}", ptr.ToString(), pFinalResult2.m_pResult[i].m_nWordLen.ToString(), pFinalResult1.m_pResult[i].m_pWord);
                         printstr = printstr + "\n" + diffresult;
@@ -183,12 +183,12 @@ namespace TxtCompare
                 }
                 // A gap marker takes no room in its own text, so it does not move that text's
                 // offset.
-                if (_Compare(pFinalResult1.m_pResult[i].m_pWord, "-") != 0)
+                if (_Compare(pFinalResult1.m_pResult[i].m_pWord, null) != 0)
                 {
                     ptr += pFinalResult1.m_pResult[i].m_nWordLen + 1;
                 }
 
-                if (_Compare(pFinalResult2.m_pResult[i].m_pWord, "-") != 0)
+                if (_Compare(pFinalResult2.m_pResult[i].m_pWord, null) != 0)
                 {
                     ptr1 += pFinalResult2.m_pResult[i].m_nWordLen + 1;
                 }
@@ -255,7 +255,7 @@ namespace TxtCompare
 }
 
         /// <summary>
-        /// The gap marker "-" carries the word's length, so both sides stay index-aligned.
+        /// The gap marker null carries the word's length, so both sides stay index-aligned.
         /// </summary>
         private void _Delete(ref FinalResult pFinalResult1, ref FinalResult pFinalResult2, String pWord1)
         {
@@ -266,7 +266,7 @@ namespace TxtCompare
 	pFinalResult1.m_pResult[ptr].m_pWord = pWord1;
 	pFinalResult1.m_pResult[ptr].m_nWordLen = a;
 
-	pFinalResult2.m_pResult[ptr].m_pWord = "-";
+	pFinalResult2.m_pResult[ptr].m_pWord = null;
 	pFinalResult2.m_pResult[ptr].m_nWordLen = a;
 
 	pFinalResult1.m_nNumber++;
@@ -283,7 +283,7 @@ private void _Insert(ref  FinalResult pFinalResult1, ref  FinalResult pFinalResu
 	int a;
 	ptr = pFinalResult1.m_nNumber;
 	a = pWord2.Length;
-	pFinalResult1.m_pResult[ptr].m_pWord = "-";
+	pFinalResult1.m_pResult[ptr].m_pWord = null;
 	pFinalResult1.m_pResult[ptr].m_nWordLen = a;
 
 	pFinalResult2.m_pResult[ptr].m_pWord = pWord2;
