@@ -223,7 +223,8 @@ namespace AlveLix
             string strRet = string.Empty;
             // "의" 뒤의 숫자.
             // ~ 제33조의7(금부과금액) 2012.10.19 개정  <개정 2012.2.17> ① 관장은 법 제35조의7 제1항제5호에 
-            strRet = selectInt(sSub.Substring(sSub.IndexOf("의") + 1));
+            int idx = sSub.IndexOf("의");
+            strRet = idx < 0 ? "0" : selectInt(sSub.Substring(idx + 1));
 
             try
             {
@@ -287,8 +288,16 @@ namespace AlveLix
             {
                 string line = string.Empty;
                 string pos = string.Empty;
-                line = ((XmlException)e).LineNumber.ToString();
-                pos = ((XmlException)e).LinePosition.ToString();
+                if (e is XmlException)
+                {
+                    line = ((XmlException)e).LineNumber.ToString();
+                    pos = ((XmlException)e).LinePosition.ToString();
+                }
+                else if (e is XmlSchemaException)
+                {
+                    line = ((XmlSchemaException)e).LineNumber.ToString();
+                    pos = ((XmlSchemaException)e).LinePosition.ToString();
+                }
 
                 _dtError.Rows.Add("try", e.Message, e.Source, line, pos);
             }
