@@ -436,7 +436,7 @@ namespace AlveLix
                     string imatchStr = match_item.Value;
 
                     string imgSrc = extract_Imgsrc(imatchStr);
-                    if (!imgSrc.Contains("http://") && !imgSrc.Contains("https://"))
+                    if (!imgSrc.StartsWith("data:image") && !imgSrc.Contains("http://") && !imgSrc.Contains("https://"))
                     {
                         string tFl = imgSrc;
                         if (tFl.Contains("file:///"))
@@ -548,9 +548,8 @@ namespace AlveLix
                     if (imgSrc != string.Empty && !imgSrc.StartsWith("http"))
                     {
                         string imgURL = getConfig("ImageURL") + imgSrc;
-                        // Replace changes every occurrence of this src in the whole text,
-                        // including one already prefixed by an earlier match.
-                        strResult = strResult.Replace(imgSrc, imgURL);
+                        // Replace changes every occurrence of this whole tag in the text.
+                        strResult = strResult.Replace(imatchStr, imatchStr.Replace(imgSrc, imgURL));
 
                     }
                 }
