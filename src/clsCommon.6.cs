@@ -105,10 +105,10 @@ namespace AlveLix
                 if (intStartCha > intRevCha) return false;
                 if (intEndCha < intRevCha) return false;
                 // At the boundary endcha == revCha the node still counts as current unless it is
-                // marked deleted. That check reads the node's own curstate even when the range
-                // came from a buchick or NEW parent.
+                // marked deleted. That check reads the curstate taken along with the range, so a
+                // buchick or NEW parent's state applies when the range came from there.
                 if (intEndCha == intRevCha &&
-                    getNodeAttVal(node, clsDef.attr.curstate) == clsDef.stateVal.delete
+                    strCurState == clsDef.stateVal.delete
                     )
                     return false;
                 return true;
@@ -181,10 +181,10 @@ namespace AlveLix
 
         internal string changeImageToStr(string strSearch)
         {
-            // The second pattern has no closing '>', so it matches only the tag opening "<image".
+            // The second pattern runs to the closing '>', so it matches the whole "<image" tag.
             // What extract_Imgsrc receives from it depends on that helper.
             string[] arImg = new string[]{"<IMG.*?[\\s\\S]*?>",
-                                      "<image.*?[\\s\\S]*?"};
+                                      "<image.*?[\\s\\S]*?>"};
             string rtnSearch = strSearch;
             for (int i = 0; i < arImg.Length; i++)
             {
@@ -853,7 +853,7 @@ namespace AlveLix
             string express = string.Empty;
 
             //contno를 갖는 항목 검색
-            express = string.Format("{0}[@contno='{1}' and (@gbn!='del')]", xNode.Name,
+            express = string.Format("{0}[@contno='{1}' and not(@gbn='del')]", xNode.Name,
                                                         getNodeAttVal(xNode, clsDef.attr.contno));
             for (XmlNode pNode = xNode.ParentNode; pNode != null; pNode = pNode.ParentNode)
             {
