@@ -522,6 +522,8 @@ namespace AlveLix
         /// </summary>
         internal bool saveFilesByMultiPart(string weblinkUrl, string[] sFiles, string dataContentsNaem, string dataContents)
         {
+            HttpClient client = null;
+            MultipartFormDataContent multiPartContent = null;
             try
             {   
                 clsDef.multiGianUrl = string.Empty;
@@ -529,8 +531,8 @@ namespace AlveLix
                 if (weblinkUrl == "test") {
                     return true;                
                 }
-                HttpClient client = new HttpClient();
-                MultipartFormDataContent multiPartContent = new MultipartFormDataContent();
+                client = new HttpClient();
+                multiPartContent = new MultipartFormDataContent();
 
                 multiPartContent.Add(new StringContent(dataContents), dataContentsNaem);
 
@@ -578,6 +580,11 @@ namespace AlveLix
                 WMsg(Ex);
                 return false;
             }
+            finally
+            {
+                if (multiPartContent != null) multiPartContent.Dispose();
+                if (client != null) client.Dispose();
+            }
 
         }
         /// <summary>
@@ -586,10 +593,12 @@ namespace AlveLix
         /// </summary>
         internal void saveFilesByMultiPart4한글파일명(string weblinkUrl, string[] sFiles, string dataContentsNaem, string dataContents)
         {
+            HttpClient client = null;
+            MultipartFormDataContent multiPartContent = null;
             try
             {
-                HttpClient client = new HttpClient();
-                MultipartFormDataContent multiPartContent = new MultipartFormDataContent();
+                client = new HttpClient();
+                multiPartContent = new MultipartFormDataContent();
 
                 multiPartContent.Add(new StringContent(dataContents), dataContentsNaem);
 
@@ -629,6 +638,11 @@ namespace AlveLix
             {
                 WMsg(Ex);
             }
+            finally
+            {
+                if (multiPartContent != null) multiPartContent.Dispose();
+                if (client != null) client.Dispose();
+            }
 
         }
 
@@ -641,11 +655,13 @@ namespace AlveLix
         {
             bool bRet = false;
             string sQueryTxt = string.Empty;
+            HttpClient client = null;
+            MultipartFormDataContent multiPartContent = null;
             try
             {
-                HttpClient client = new HttpClient();
+                client = new HttpClient();
                 string qqq = string.Empty;
-                MultipartFormDataContent multiPartContent = new MultipartFormDataContent();
+                multiPartContent = new MultipartFormDataContent();
 
                 multiPartContent.Add(new StringContent(dataContents), dataContentsNaem);
 
@@ -668,12 +684,12 @@ namespace AlveLix
                     }
                     catch (Exception Ex)
                     {
-                        // A file that cannot be opened ends the whole process on every site but
+                        // A file that cannot be opened ends the upload with false on every site but
                         // MIDELIX. On MIDELIX the file is left out and the post goes on.
                         if (clsDef.site != clsDef.SiteList.MIDELIX)
                         {
                             WMsg("saveFilesByMultiPart 7469\r" + Ex.ToString(), "saveFilesByMultiPart 7469");      
-                            Environment.Exit(0);
+                            return bRet;
                         }
                         
                     }                    
@@ -713,6 +729,11 @@ namespace AlveLix
             {
                 WMsg("saveFilesByMultiPart 7504\r" + Ex.ToString(), "saveFilesByMultiPart 7504");
             }
+            finally
+            {
+                if (multiPartContent != null) multiPartContent.Dispose();
+                if (client != null) client.Dispose();
+            }
             return bRet;
 
         }
@@ -725,11 +746,13 @@ namespace AlveLix
             bool bRet = false;
             string sFileList = string.Empty;
             string sQueryTxt = string.Empty;
+            HttpClient client = null;
+            MultipartFormDataContent multiPartContent = null;
             try
             {
-                HttpClient client = new HttpClient();
+                client = new HttpClient();
                 string qqq = string.Empty;
-                MultipartFormDataContent multiPartContent = new MultipartFormDataContent();
+                multiPartContent = new MultipartFormDataContent();
 
 
                 foreach (string nm in nv.AllKeys)
@@ -798,6 +821,11 @@ namespace AlveLix
             {
                 Program._fProc.HideForm();
                 WMsg("saveFilesByMultiPart 7560\r" + Ex.ToString(), "saveFilesByMultiPart 7560");
+            }
+            finally
+            {
+                if (multiPartContent != null) multiPartContent.Dispose();
+                if (client != null) client.Dispose();
             }
             return bRet;   
         }
@@ -910,6 +938,7 @@ namespace AlveLix
                     catch
                     {                        
                     }
+                    if (!File.Exists(strOrgFilePath)) File.Copy(strEncFile, strOrgFilePath, true);
                     return;
                 }
 
@@ -918,6 +947,7 @@ namespace AlveLix
                 // original path.
                 WORKPACKAGERV3Lib.WorkPackagerADK wp = (WorkPackagerADK)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("A1F07262-DF30-4E93-9E93-63A3D50C991F")));
                 int retValue = 0;
+                bool bPacked = false;
                 string s1 = createFolder(string.Format("{0}\\velvetix\\exe\\content\\tmp", clsDef.velvetixDrive));
 
 
@@ -938,6 +968,7 @@ namespace AlveLix
 
                             if (wp.LastErrorNum == 0)
                             {
+                                bPacked = true;
                             }
                             else
                             { //실패
@@ -954,6 +985,8 @@ namespace AlveLix
                         WMsg("일반 파일이 아닌경우 암호화 불가능 합니다.[" + retValue + "]");
                     }
 
+                    if (!bPacked && !File.Exists(strOrgFilePath)) File.Copy(strEncFile, strOrgFilePath, true);
+
                     try
                     {                        
                         File.Delete(strEncFile);
@@ -963,6 +996,7 @@ namespace AlveLix
                 catch 
                 {
                     WMsg("오류! : " + wp.LastErrorStr + "[" + wp.LastErrorNum.ToString() + "]", "encryption");
+                    if (!bPacked && !File.Exists(strOrgFilePath)) File.Copy(strEncFile, strOrgFilePath, true);
                     try
                     {
                         File.Delete(strEncFile);
@@ -1023,8 +1057,7 @@ namespace AlveLix
                 if (node.Attributes["gbn"] != null && node.Attributes["gbn"].Value.ToString().Equals("add"))
                 {
                     // Removing the node breaks its link to the next sibling, so the loop below
-                    // then sees no first child. This is harmless only because a removed node's
-                    // children are not processed.
+                    // reads each next sibling before recursing.
                     node.ParentNode.RemoveChild(node);
                 }
                 else
@@ -1046,8 +1079,10 @@ namespace AlveLix
                 }
             }
             XmlNode  child = node.FirstChild;
-            for (; child != null; child = child.NextSibling)
+            XmlNode  nextChild;
+            for (; child != null; child = nextChild)
             {
+                nextChild = child.NextSibling;
                 delMarkChildnode(child, mark);
             }
         }
