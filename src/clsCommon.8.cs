@@ -158,6 +158,7 @@ namespace AlveLix
                 { 
                     WMsg("개정태그 기준일이 config 파일에 정의되지 않았습니다!\r\n관리자에게 문의하세요!", "cComm.getConfig(\"REVTAGDT\")");
                     Application.Exit();
+                    return rt;
                 }
 
                 // The report label differs from the stored code only for "개정", which is shown as
@@ -243,11 +244,11 @@ namespace AlveLix
                 RtnDateString = RtnDateString.Replace("-월요일", "").Replace("-화요일", "").Replace("-수요일", "").Replace("-목요일", "").Replace("-금요일", "").Replace("-토요일", "").Replace("-일요일", "");
                 RtnDateString = RtnDateString.Replace("월요일", "").Replace("화요일", "").Replace("수요일", "").Replace("목요일", "").Replace("금요일", "").Replace("토요일", "").Replace("일요일", "");
                 RtnDateString = RtnDateString.Replace("-월", "").Replace("-화", "").Replace("-수", "").Replace("-목", "").Replace("-금", "").Replace("-토", "").Replace("-일", "");
-                // This step removes every 월 and 일 in the string, not just weekday marks, so text
-                // such as "3월 1일" loses those characters too. After it, the bracketed forms in the
-                // next step can only leave "()" behind.
-                RtnDateString = RtnDateString.Replace("월", "").Replace("화", "").Replace("수", "").Replace("목", "").Replace("금", "").Replace("토", "").Replace("일", "");
                 RtnDateString = RtnDateString.Replace("(월)", "").Replace("(화)", "").Replace("(수)", "").Replace("(목)", "").Replace("(금)", "").Replace("(토)", "").Replace("(일)", "");
+                // This step removes every 월 and 일 in the string, not just weekday marks, so text
+                // such as "3월 1일" loses those characters too. The bracketed forms are removed
+                // before it, so their brackets go with them.
+                RtnDateString = RtnDateString.Replace("월", "").Replace("화", "").Replace("수", "").Replace("목", "").Replace("금", "").Replace("토", "").Replace("일", "");
             }
             catch { }
             return RtnDateString;
@@ -405,9 +406,9 @@ namespace AlveLix
                             zipOutPutStream.Finish();
                             zipOutPutStream.Close();
                         }
-                        // The source folder is deleted even when zipping failed, and a failed
+                        // The source folder is deleted only when zipping succeeded, and a failed
                         // delete is ignored.
-                        if (isDeleteFolder)
+                        if (isDeleteFolder && rt)
                         {
                             try { System.IO.Directory.Delete(targetFolderPath, true); }
                             catch { }
