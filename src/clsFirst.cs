@@ -431,7 +431,7 @@ namespace AlveLix
                 Array.Reverse(arConfigs);
                 string strFile = arConfigs[0];
 
-                string sNewFile = finalConfig.Replace(strFile, "lkrms6.exe");
+                string sNewFile = strFile == "" ? finalConfig + "lkrms6.exe" : finalConfig.Replace(strFile, "lkrms6.exe");
   
                 if (clsDef.jspConfig_metaXml) sNewFile = getValueFromMetaXml("LawXmlconfigurl").Trim() + "jsp/bylaw/dllapp/lkrms6.exe";
                 string sFile = sPath + "\\lkrms6.exe";
