@@ -107,12 +107,15 @@ namespace AlveLix
                 myWebClient.QueryString["lawgbn"] = LawGLaw;
 
                 myWebClient.Encoding = Encoding.UTF8;
-                Stream myStream = myWebClient.OpenRead(uri);
-
-                // The body is decoded with the system ANSI code page, not with the UTF-8 set on
-                // the client, so the service's encoding must match that code page.
-                StreamReader myStreamReader = new StreamReader(myStream, Encoding.Default);
-                sXML = myStreamReader.ReadToEnd();
+                using (Stream myStream = myWebClient.OpenRead(uri))
+                {
+                    // The body is decoded with the system ANSI code page, not with the UTF-8 set on
+                    // the client, so the service's encoding must match that code page.
+                    using (StreamReader myStreamReader = new StreamReader(myStream, Encoding.Default))
+                    {
+                        sXML = myStreamReader.ReadToEnd();
+                    }
+                }
 
             }
             catch (Exception expMangr)
