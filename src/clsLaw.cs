@@ -349,8 +349,8 @@ namespace AlveLix {
 
 
             } catch (Exception ex) {
-                // Any failure during the load is shown to the user and logged, but bERR is not set
-                // here.
+                // Any failure during the load is shown to the user and logged, and bERR is set.
+                _bERR = true;
                 clsCommon.WMsg(ex.ToString(), "clsLaw()");
                 cComm.LogWrite("\r\nlog-032\r\n");
             }
