@@ -99,8 +99,11 @@ namespace AlveLix
 
             if (saveDlg.ShowDialog() == DialogResult.OK && saveDlg.FileName.Length > 0)
             {
-                // Each branch must keep matching the order of the entries in Filter, because
-                // FilterIndex is 1-based and counts those entries.
+                // Only the PDF entry is offered, so its index is mapped to the PDF position of the
+                // full list set first.
+                saveDlg.FilterIndex = 3;
+                // Each branch must keep matching the order of the entries in that full list,
+                // because FilterIndex is 1-based and counts those entries.
                 if (saveDlg.FilterIndex == 1)
                     TX.Save(saveDlg.FileName, StreamType.MSWord);
                 else if (saveDlg.FilterIndex == 2)
