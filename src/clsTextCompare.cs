@@ -68,8 +68,8 @@ namespace AlveLix
             // string) for word counts below it.
             _NDanseoIdx = 100000;
             _NHuDanseoIdx = 100000;
-            // Only the earlier wording is searched, yet the index is later compared with positions
-            // in the aligned result, which include gaps.
+            // Only the earlier wording is searched here; both indexes are set again from the
+            // aligned result, which includes gaps, before rows are tagged.
             for (int nn = 0; nn < sTemp1.Length; nn++)
             {
                 if(sTemp1[nn] == clsDef.danseoStr.다만.Trim() ||sTemp1[nn] == clsDef.danseoStr.단.Trim() ) {
@@ -184,6 +184,18 @@ namespace AlveLix
             for (z = 0; z < finalResult2.m_nNumber; z++)
             {
                 strarray2[z] = finalResult2.m_pResult[z].m_pWord;
+            }
+
+            // Aligned positions of the first proviso and trailing-clause words on either side.
+            _NDanseoIdx = 100000;
+            _NHuDanseoIdx = 100000;
+            for (z = strarray1.Length - 1; z >= 0; z--)
+            {
+                if (strarray1[z] == clsDef.danseoStr.다만.Trim() || strarray1[z] == clsDef.danseoStr.단.Trim()
+                    || strarray2[z] == clsDef.danseoStr.다만.Trim() || strarray2[z] == clsDef.danseoStr.단.Trim())
+                    _NDanseoIdx = z;
+                if (strarray1[z] == clsDef.danseoStr.이샵경우.Trim() || strarray2[z] == clsDef.danseoStr.이샵경우.Trim())
+                    _NHuDanseoIdx = z;
             }
 
             string strRes = _PrintResult(finalResult1, finalResult2, s1, s2, FROMTO, sGujo, sOrgGujo, ref strarray1, ref strarray2, danseoadd);
