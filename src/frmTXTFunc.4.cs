@@ -566,7 +566,7 @@ namespace AlveLix
                                     news = string.Format("<cont_sin>{0}</cont_sin>", node.SelectSingleNode("cont").InnerXml + "(제" + gaejungno + hmg + tmp + ")");
                                 else
                                 {
-                                    news = node.SelectSingleNode(clsDef.gElem.cont_sin).InnerXml;
+                                    news = string.Format("<cont_sin>{0}</cont_sin>", node.SelectSingleNode(clsDef.gElem.cont_sin).InnerXml + "(제" + gaejungno + hmg + tmp + ")");
                                 }
                             }
                             else
