@@ -22,9 +22,8 @@ namespace AlveLix
                 IDHwpCtrlCode Child_SubCtrl = axHwpCtr_0.HeadCtrl;
                 IDHwpParameterSet set;
                 clsCommon.pos tpos = new clsCommon.pos();//각 문단 이동 용도
-                // Walks controls from HeadCtrl and stops before LastCtrl, so the last control is
-                // never processed.
-                while (Child_SubCtrl != null && Child_SubCtrl != axHwpCtr_0.LastCtrl)
+                // Walks controls from HeadCtrl through the last one.
+                while (Child_SubCtrl != null)
                 {
                     switch (Child_SubCtrl.CtrlID.ToString())
                     {

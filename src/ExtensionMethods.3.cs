@@ -20,9 +20,8 @@ namespace AlveLix
                 var HeadCtr = (IDHwpCtrlCode)axHwpCtr_0.HeadCtrl;
                 clsCommon.pos pos = new clsCommon.pos();
 
-                // The walk stops before LastCtrl, so the last control in the document is never
-                // visited, even when it is a table.
-                while (HeadCtr != null && HeadCtr != axHwpCtr_0.LastCtrl) {
+                // The walk goes through the last control in the document too.
+                while (HeadCtr != null) {
                     string ctrlId = HeadCtr.CtrlID;
                     // Each control gets its own try block, so one failing table is reported and
                     // the walk still advances to the next control.
