@@ -183,6 +183,11 @@ namespace AlveLix.Tests
                     Field<TextBox>(d, "textBoxX1_번호").Text = "5";
                     Field<TextBox>(d, "textBoxX2_부속번호").Text = "0";
                     Field<TextBox>(d, "textBoxX3_제목").Text = "출장";
+                    var cha = Field<TextBox>(d, "textBoxX4_시행차수");
+                    string startcha = cha.Text;
+                    cha.Text = "3가";   // a wrong key in the round: a warning at most, then put right
+                    Messages.RemoveAll(m => m.Contains("시작 차수는 숫자"));
+                    cha.Text = startcha;
                     Call(d, "buttonX2_저장_Click");
                 });
                 Click(f, "buttonItem_아래추가");
@@ -397,6 +402,13 @@ namespace AlveLix.Tests
                     var grid = Field<DataGridView>(d, "dataGridView1");
                     Assert.StartsWith("①", Field<RichTextBox>(d, "richTextBoxEx_bon").Text);   // the first row chosen on opening
                     grid.CurrentCell = grid.Rows[1].Cells[0];   // a click on the second row, as Mono's grid selects it
+                    // a bare & is refused with a message, and the dialog stays open
+                    Field<RichTextBox>(d, "richTextBoxEx_bon").Text = "② 근무 & 휴가";
+                    Call(d, "buttonX1_Click");
+                    Call(d, "buttonItem_contSave_Click");
+                    Call(d, "buttonItem_저장_Click");
+                    Assert.True(Messages.Count == 1 && d.Visible, string.Join("\n", Messages));
+                    Messages.Clear();
                     Field<RichTextBox>(d, "richTextBoxEx_bon").Text = "② 유연근무의 신청과 승인 절차는 인사규정으로 정한다.";
                     Call(d, "buttonX1_Click");   // 본문내용을 개정문으로
                     Call(d, "buttonItem_contSave_Click");

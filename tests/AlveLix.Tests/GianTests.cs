@@ -260,6 +260,24 @@ namespace AlveLix.Tests
                 Assert.True(Harness.Pump(() => f.Text.StartsWith("공포문") && Hwp(f).GetTextFile("TEXT", "").Contains("공포한다"), 30));
                 f.Close();
             });
+
+            // with no stored promulgation text, the draft is built from the rule instead
+            Harness.Sql("UPDATE TB_LM_RULEFILE SET FILECD = 'GONGPOMUN0' WHERE FILEID = 5090");
+            try
+            {
+                var shown = new List<string>();
+                Harness.Ui(() =>
+                {
+                    var boxes = Harness.AnswerBoxes(shown);
+                    var f = new FrmFileView();
+                    f.Show();
+                    Assert.True(Harness.Pump(() => f.IsDisposed || Hwp(f).GetTextFile("TEXT", "").Contains("일부개정(안)"), 30), string.Join("\n", shown));
+                    Assert.False(f.IsDisposed, string.Join("\n", shown));
+                    boxes.Stop();
+                    f.Close();
+                });
+            }
+            finally { Harness.Sql("UPDATE TB_LM_RULEFILE SET FILECD = 'GONGPOMUN' WHERE FILEID = 5090"); }
         }
     }
 }
