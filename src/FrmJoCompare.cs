@@ -211,7 +211,7 @@ namespace AlveLix
 		public string strToXml(string text)
 		{
 			string result = string.Empty;
-			bool flag = false;
+			bool headingSeen = false;
 			// The leading space shifts the unit characters to positions 1–5 so IndexOf lines up
 			// with listElem. For example 장 is at index 2, which gives "jang". Index 0 is never
 			// produced by a match.
@@ -225,19 +225,19 @@ namespace AlveLix
 				"gwan",
 				"jo"
 			};
-			string text2 = "";
+			string contno = "";
 			string value = "";
-			string text3 = string.Empty;
-			string text4 = string.Empty;
-			string text5 = string.Empty;
-			string text6 = string.Empty;
+			string line = string.Empty;
+			string joTitle = string.Empty;
+			string numberPart = string.Empty;
+			string contsubno = string.Empty;
 			string title = string.Empty;
-			string text7 = string.Empty;
+			string body = string.Empty;
 			// The lazy .*? stops at the first unit character. With spaces removed, "제3조의2(목적)"
 			// matches "제3조" and "제 1 장 총칙" matches "제1장". The last character of the match picks
 			// the level.
-			string text8 = "^제.*?[편장절관조]";
-			string text9 = "^부칙";
+			string headingPattern = "^제.*?[편장절관조]";
+			string buchickPattern = "^부칙";
 			// The text goes through EUC-KR bytes only to be read back line by line. Characters
 			// EUC-KR cannot encode come back as '?' under the default replacement fallback.
 			byte[] bytes = Encoding.GetEncoding("euc-kr").GetBytes(text);
@@ -248,110 +248,110 @@ namespace AlveLix
 			
 			xmlTextWriter.Formatting = Formatting.Indented;
 			xmlTextWriter.WriteStartElement("newLaw");
-			string result2;
-			while ((text3 = streamReader.ReadLine()) != null)
+			string newLaw;
+			while ((line = streamReader.ReadLine()) != null)
 			{
 				// contsubno defaults to "0" on every line. It changes only when the part before
 				// the parenthesis contains 조의.
-				text6 = "0";
-				text3 = text3.Trim();
-				if (text3.Length <= 0)
+				contsubno = "0";
+				line = line.Trim();
+				if (line.Length <= 0)
 				{
 					continue;
 				}
-				string text10 = string.Empty;
-				Match match = Regex.Match(text3.Replace(" ", ""), text8, RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture);
-				Match match2 = Regex.Match(text3.Replace(" ", ""), text9, RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture);
-				if (match.Success)
+				string unit = string.Empty;
+				Match headingMatch = Regex.Match(line.Replace(" ", ""), headingPattern, RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture);
+				Match buchickMatch = Regex.Match(line.Replace(" ", ""), buchickPattern, RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture);
+				if (headingMatch.Success)
 				{
-					string text11 = match.Value;
-					flag = true;
-					text10 = text11.Substring(text11.Length - 1, 1);
-					title = text3;
-					if (text10.Equals("편") || text10.Equals("장") || text10.Equals("절") || text10.Equals("관") || text10.Equals("조"))
+					string heading = headingMatch.Value;
+					headingSeen = true;
+					unit = heading.Substring(heading.Length - 1, 1);
+					title = line;
+					if (unit.Equals("편") || unit.Equals("장") || unit.Equals("절") || unit.Equals("관") || unit.Equals("조"))
 					{
 						// With a parenthesis, title keeps everything up to the closing one, and
 						// JoTitle and selectInt supply the title and number. Without one, the
 						// title is whatever follows the first unit character.
-						if (text3.IndexOf("(") > 0)
+						if (line.IndexOf("(") > 0)
 						{
-							title = text3.Substring(0, text3.IndexOf(")") + 1);
-							text4 = this.cComm.JoTitle(text3);
-							text2 = this.cComm.selectInt(text11).Trim();
-							text5 = text3.Substring(0, text3.IndexOf("("));
+							title = line.Substring(0, line.IndexOf(")") + 1);
+							joTitle = this.cComm.JoTitle(line);
+							contno = this.cComm.selectInt(heading).Trim();
+							numberPart = line.Substring(0, line.IndexOf("("));
 						}
 						else
 						{
-							text4 = text3.Substring(text3.IndexOf(text10) + 1).Trim();
-							text2 = this.cComm.selectInt(text11);
-							text5 = string.Empty;
+							joTitle = line.Substring(line.IndexOf(unit) + 1).Trim();
+							contno = this.cComm.selectInt(heading);
+							numberPart = string.Empty;
 						}
-						if (text5.Replace(" ", "").Trim().Contains("조의"))
+						if (numberPart.Replace(" ", "").Trim().Contains("조의"))
 						{
-							text6 = this.cComm.Josubno(text5);
+							contsubno = this.cComm.Josubno(numberPart);
 						}
 						// Before a new heading is written, the pending body of the previous jo is
 						// written and that still-open jo element is closed. This order keeps a
 						// heading from being nested inside the previous article.
-						if (text7.Replace(" ", "").Trim().Length > 0)
+						if (body.Replace(" ", "").Trim().Length > 0)
 						{
-							string text12 = this.makeTag4Text(xmlTextWriter, text7, 0);
+							string bodyResult = this.makeTag4Text(xmlTextWriter, body, 0);
 							xmlTextWriter.WriteEndElement();
-							result += text12;
-							text7 = "";
+							result += bodyResult;
+							body = "";
 						}
-						xmlTextWriter.WriteStartElement(listElem[list.IndexOf(text10)]);
-						xmlTextWriter.WriteAttributeString("title", text4);
-						xmlTextWriter.WriteAttributeString("contno", text2);
-						xmlTextWriter.WriteAttributeString("contsubno", text6);
+						xmlTextWriter.WriteStartElement(listElem[list.IndexOf(unit)]);
+						xmlTextWriter.WriteAttributeString("title", joTitle);
+						xmlTextWriter.WriteAttributeString("contno", contno);
+						xmlTextWriter.WriteAttributeString("contsubno", contsubno);
 						// Only jo is left open, so its hang/ho/mok/dan children can be written
 						// later. All other levels are written as empty elements at the same depth.
-						if (!text10.Equals("조"))
+						if (!unit.Equals("조"))
 						{
 							xmlTextWriter.WriteEndElement();
 						}
 					}
-					if (text10.Equals("조"))
+					if (unit.Equals("조"))
 					{
 						// The first body line is the heading text after ")". With no ")", IndexOf
 						// gives -1, so the whole line is kept (-1 + 1 = 0).
-						text7 = text3.Substring(text3.IndexOf(")") + 1) + "\n";
-						value = text2;
+						body = line.Substring(line.IndexOf(")") + 1) + "\n";
+						value = contno;
 					}
 				}
 				else
 				{
 					// Everything from the first 부칙 line onward, including the addenda, is left out
 					// of the XML.
-					if (match2.Success)
+					if (buchickMatch.Success)
 					{
 						break;
 					}
-					if (flag)
+					if (headingSeen)
 					{
-						text7 = text7 + text3 + "\n";
+						body = body + line + "\n";
 					}
 				}
 			}
 			streamReader.Close();
 			// Writes and closes the last jo once input ends or 부칙 is reached.
-			if (text7.Length > 1)
+			if (body.Length > 1)
 			{
-				string text13 = this.makeTag4Text(xmlTextWriter, text7, 0);
+				string bodyResult = this.makeTag4Text(xmlTextWriter, body, 0);
 				xmlTextWriter.WriteEndElement();
-				result += text13;
-				text7 = "";
+				result += bodyResult;
+				body = "";
 			}
 			xmlTextWriter.WriteEndElement();
 			xmlTextWriter.Flush();
 			// The stream must be rewound before it is read back through the same encoding.
 			memoryStream.Position = 0L;
 			streamReader = new StreamReader(memoryStream, Encoding.GetEncoding("euc-kr"));
-			result2 = streamReader.ReadToEnd();
+			newLaw = streamReader.ReadToEnd();
 			xmlTextWriter.Close();
 			streamReader.Close();
 			memoryStream.Flush();
-			return result2;
+			return newLaw;
 		}
 
 		/// <summary>
@@ -371,113 +371,111 @@ namespace AlveLix
 				"dan"
 			};
 			string[] fileWrite = new string[4];
-			int[] array = new int[4];
-			string text2 = string.Empty;
-			string text3 = string.Empty;
-			string text4 = string.Empty;
-			string text5 = string.Empty;
+			int[] openLevels = new int[4];
+			string level = string.Empty;
+			string line = string.Empty;
+			string contno = string.Empty;
+			string marker = string.Empty;
 			string value = string.Empty;
-			string pattern = "^[①②③④⑤⑥⑦⑧⑨⑩⑪⑫⑬⑭⑮⑯⑰⑱⑲⑳㉑㉒㉓㉔㉕㉖㉗㉘㉙㉚㉛㉜㉝㉞㉟㊱㊲㊳㊴㊵㊶㊷㊸㊹㊺㊻㊼㊽㊾㊿]";
-			string pattern2 = "^[0-9]+\\.";
-			string pattern3 = "^[가-하]\\.";
-			string pattern4 = clsDef.matchPattern.dan;
-			int num = 0;
-			string[] array2 = text.Replace("\r", "").Split(new char[]
+			string hangPattern = "^[①②③④⑤⑥⑦⑧⑨⑩⑪⑫⑬⑭⑮⑯⑰⑱⑲⑳㉑㉒㉓㉔㉕㉖㉗㉘㉙㉚㉛㉜㉝㉞㉟㊱㊲㊳㊴㊵㊶㊷㊸㊹㊺㊻㊼㊽㊾㊿]";
+			string hoPattern = "^[0-9]+\\.";
+			string mokPattern = "^[가-하]\\.";
+			string danPattern = clsDef.matchPattern.dan;
+			int levelIndex = 0;
+			string[] lines = text.Replace("\r", "").Split(new char[]
 			{
 				'\n'
 			});
-			string result = string.Empty;
-			string result2 = string.Empty;
+			string cont = string.Empty;
+			string errorXml = string.Empty;
 			try
 			{
-				string[] array3 = array2;
-				for (int i = 0; i < array3.Length; i++)
+				for (int i = 0; i < lines.Length; i++)
 				{
-					string text6 = array3[i];
-					text3 = text6.TrimStart(new char[]
+					line = lines[i].TrimStart(new char[]
 					{
 						' '
 					});
-					if (text3.Equals(""))
+					if (line.Equals(""))
 					{
 						continue;
 					}
 					// All four patterns are tested, but the first that succeeds in the order ①,
 					// "1.", "가.", dan decides the level.
-					Match match = Regex.Match(text3, pattern, RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture);
-					Match match2 = Regex.Match(text3, pattern2, RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture);
-					Match match3 = Regex.Match(text3, pattern3, RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture);
-					Match match4 = Regex.Match(text3, pattern4, RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture);
-					text5 = "";
-					if (match.Success)
+					Match hangMatch = Regex.Match(line, hangPattern, RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture);
+					Match hoMatch = Regex.Match(line, hoPattern, RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture);
+					Match mokMatch = Regex.Match(line, mokPattern, RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture);
+					Match danMatch = Regex.Match(line, danPattern, RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture);
+					marker = "";
+					if (hangMatch.Success)
 					{
-						text2 = "항";
-						text5 = match.Value;
-						text4 = clsDef._sHang.IndexOf(text5).ToString();
+						level = "항";
+						marker = hangMatch.Value;
+						contno = clsDef._sHang.IndexOf(marker).ToString();
 					}
-					else if (match2.Success)
+					else if (hoMatch.Success)
 					{
-						text2 = "호";
-						text5 = match2.Value;
+						level = "호";
+						marker = hoMatch.Value;
 						// For a ho marker the number is the digits before the dot. For example
 						// "12." gives contno "12".
-						text4 = text5.Remove(text5.IndexOf("."));
+						contno = marker.Remove(marker.IndexOf("."));
 					}
-					else if (match3.Success)
+					else if (mokMatch.Success)
 					{
-						text2 = "목";
-						text5 = match3.Value;
+						level = "목";
+						marker = mokMatch.Value;
 						for (int k = 1; k <= clsDef._sArrMok.Length; k++)
 						{
-							if (clsDef._sArrMok[k].Equals(text5))
+							if (clsDef._sArrMok[k].Equals(marker))
 							{
-								text4 = k.ToString();
+								contno = k.ToString();
 								break;
 							}
 						}
 					}
-					else if (match4.Success)
+					else if (danMatch.Success)
 					{
-						text2 = "단";
-						text5 = match4.Value;
-						text4 = this.cComm.selectDanNum(text5);
+						level = "단";
+						marker = danMatch.Value;
+						contno = this.cComm.selectDanNum(marker);
 					}
-					if (match.Success || match2.Success || match3.Success || match4.Success)
+					if (hangMatch.Success || hoMatch.Success || mokMatch.Success || danMatch.Success)
 					{
-						num = list.IndexOf(text2);
+						levelIndex = list.IndexOf(level);
 						// Text gathered since the previous marker goes into a cont element before
 						// the next element opens. Text of one character or less is never written.
-						if (result.Length > 1)
+						if (cont.Length > 1)
 						{
-							writer.WriteElementString("cont", result);
-							result = "";
+							writer.WriteElementString("cont", cont);
+							cont = "";
 						}
 						// Closes every open level at or below the new one, deepest first. For
 						// example, after ①, "1." and "가.", the next ② closes mok, ho and hang,
 						// then opens a new hang.
-						for (int j = 3; j >= num; j--)
+						for (int j = 3; j >= levelIndex; j--)
 						{
-							if (array[j] != 0)
+							if (openLevels[j] != 0)
 							{
 								writer.WriteEndElement();
 							}
-							array[j] = 0;
+							openLevels[j] = 0;
 						}
-						array[num] = 1;
-						writer.WriteStartElement(listElem[list.IndexOf(text2)]);
-						writer.WriteAttributeString("contno", text4);
+						openLevels[levelIndex] = 1;
+						writer.WriteStartElement(listElem[list.IndexOf(level)]);
+						writer.WriteAttributeString("contno", contno);
 					}
 					// Lines are joined without a separator, and each keeps its own marker.
-					result += text3;
+					cont += line;
 				}
-				if (result.Length > 1)
+				if (cont.Length > 1)
 				{
-					writer.WriteElementString("cont", result);
-					result = "";
+					writer.WriteElementString("cont", cont);
+					cont = "";
 				}
-				for (int num2 = 3; num2 >= 0; num2--)
+				for (int n = 3; n >= 0; n--)
 				{
-					if (array[num2] != 0)
+					if (openLevels[n] != 0)
 					{
 						writer.WriteEndElement();
 					}
@@ -487,10 +485,10 @@ namespace AlveLix
 			{
 				// Elements already written before the failure stay in writer.
 				clsCommon.WMsg(ex.ToString(), "makeTag4Text");
-				result2 = "<내용>" + text + "</내용>";
-				return result2;
+				errorXml = "<내용>" + text + "</내용>";
+				return errorXml;
 			}
-			return result2;
+			return errorXml;
 		}
 
 		private void DataGridViewX1_CellContentClick(object sender, DataGridViewCellEventArgs e)
