@@ -544,92 +544,92 @@ namespace AlveLix
 			{
 				if ((node.Name.Equals(clsDef.elem.pyun) || node.Name.Equals(clsDef.elem.jang) || node.Name.Equals(clsDef.elem.jeol) || node.Name.Equals(clsDef.elem.gwan) || node.Name.Equals(clsDef.elem.jo)) && this.cComm.getNodeAttVal(node, clsDef.attr.endcha).Equals("9999"))
 				{
-					string nodeAttVal = this.cComm.getNodeAttVal(node, clsDef.attr.contsubno);
-					string nodeAttVal2 = this.cComm.getNodeAttVal(node, clsDef.attr.contno);
-					string value = string.Empty;
-					if (nodeAttVal.Equals("0"))
+					string contsubno = this.cComm.getNodeAttVal(node, clsDef.attr.contsubno);
+					string contno = this.cComm.getNodeAttVal(node, clsDef.attr.contno);
+					string xPath = string.Empty;
+					if (contsubno.Equals("0"))
 					{
 						// With contsubno "0", only contno is matched. The first node with that
 						// number in document order is taken, so 제3조 can pair with 제3조의2 if that
 						// comes first.
-						value = "descendant::" + node.Name + "[@contno=\"" + nodeAttVal2 + "\"]";
+						xPath = "descendant::" + node.Name + "[@contno=\"" + contno + "\"]";
 					}
 					else
 					{
-						value = string.Concat(new string[]
+						xPath = string.Concat(new string[]
 						{
 							"descendant::",
 							node.Name,
 							"[@contno=\"",
-							nodeAttVal2,
+							contno,
 							"\" and (@contsubno =\"",
-							nodeAttVal,
+							contsubno,
 							"\")]"
 						});
 					}
-					XmlNode xmlNode = dcNewLaw.root.SelectSingleNode(value);
-					string nodeAttVal3 = this.cComm.getNodeAttVal(node, clsDef.attr.title);
-					string nodeAttVal4 = this.cComm.getNodeAttVal(node, clsDef.attr.contid);
-					string text = string.Empty;
-					string text2 = string.Empty;
-					string text3 = string.Empty;
-					string text4 = string.Empty;
+					XmlNode newNode = dcNewLaw.root.SelectSingleNode(xPath);
+					string guTitle = this.cComm.getNodeAttVal(node, clsDef.attr.title);
+					string contid = this.cComm.getNodeAttVal(node, clsDef.attr.contid);
+					string before = string.Empty;
+					string after = string.Empty;
+					string gu = string.Empty;
+					string sin = string.Empty;
 					if (node.Name.Equals(clsDef.elem.jo))
 					{
-						this.getTextFromJo(node, ref text);
-						this.getContFromJo(node, ref text3);
+						this.getTextFromJo(node, ref before);
+						this.getContFromJo(node, ref gu);
 					}
 					else
 					{
-						text = this.cComm.contTitle(node, false);
+						before = this.cComm.contTitle(node, false);
 					}
-					if (xmlNode != null)
+					if (newNode != null)
 					{
 						if (node.Name.Equals(clsDef.elem.jo))
 						{
-							this.getTextFromJo(xmlNode, ref text2);
-							this.getContFromJo(xmlNode, ref text4);
+							this.getTextFromJo(newNode, ref after);
+							this.getContFromJo(newNode, ref sin);
 						}
 						else
 						{
-							text2 = this.cComm.contTitle(xmlNode, false);
+							after = this.cComm.contTitle(newNode, false);
 						}
-						string[] array = new string[] { "", "", "", "", "" };
-						string[] array2 = new string[] { "", "", "", "", "" };
-						bool flag = false;
-						bool flag2 = false;
+						string[] gujo = new string[] { "", "", "", "", "" };
+						string[] orgGujo = new string[] { "", "", "", "", "" };
+						bool changed = false;
+						bool completed = false;
 						// When startcha already equals BookInfo.revCha, Column_completed is set.
 						// CellEnter then keeps the action buttons disabled for that row.
 						if (this.cComm.getNodeAttVal(node, clsDef.attr.startcha).Equals(clsDef.BookInfo.revCha))
 						{
-							flag2 = true;
+							completed = true;
 						}
-						string text5 = string.Empty;
-						string text6 = string.Empty;
-						int num = 0;
+						string oldText = string.Empty;
+						string newText = string.Empty;
+						int chgPercent = 0;
 						// Column_chk is true only when the old and new texts differ.
-						DataTable dataTable = this.cTextComp._GetEditOperations(text, text2, "old_new", array, array2, ref text5, ref text6, ref num);
+						DataTable dataTable = this.cTextComp._GetEditOperations(before, after, "old_new", gujo, orgGujo, ref oldText, ref newText, ref chgPercent);
 						if (dataTable.Rows.Count > 0)
 						{
-							flag = true;
+							changed = true;
 						}
-						string nodeAttVal5 = this.cComm.getNodeAttVal(xmlNode, clsDef.attr.title);
+						string sinTitle = this.cComm.getNodeAttVal(newNode, clsDef.attr.title);
 						// The order must match the grid column order: chk, completed, before,
 						// after, gujo, contno, contsubno, Gutitle, gu, SinTitle, sin, contid.
 						object[] values = new object[]
 						{
-							flag,
-							flag2,
-							text,
-							text2,
+							changed,
+							completed,
+							before,
+							after,
 							node.Name,
-							nodeAttVal2,
-							nodeAttVal,
-							nodeAttVal3,
-							text3,
-							nodeAttVal5,
-							text4,
-							nodeAttVal4
+							contno,
+							contsubno,
+							guTitle,
+							gu,
+							sinTitle,
+							sin,
+							contid
 						};
 						this.dataGridViewX1.Rows.Add(values);
 					}
@@ -641,23 +641,23 @@ namespace AlveLix
 						{
 							"",
 							"",
-							text,
+							before,
 							"삭제된 구조",
 							node.Name,
-							nodeAttVal2,
-							nodeAttVal,
-							nodeAttVal3,
-							text3,
+							contno,
+							contsubno,
+							guTitle,
+							gu,
 							"",
 							"",
-							nodeAttVal4
+							contid
 						};
 						this.dataGridViewX1.Rows.Add(values2);
 					}
 				}
-				for (XmlNode xmlNode2 = node.FirstChild; xmlNode2 != null; xmlNode2 = xmlNode2.NextSibling)
+				for (XmlNode child = node.FirstChild; child != null; child = child.NextSibling)
 				{
-					this.compareLaw(xmlNode2, dcNewLaw);
+					this.compareLaw(child, dcNewLaw);
 				}
 			}
 			catch (Exception ex)
@@ -683,9 +683,9 @@ namespace AlveLix
 					s = s + "\r" + node.FirstChild.InnerText;
 				}
 			}
-			for (XmlNode xmlNode = node.FirstChild; xmlNode != null; xmlNode = xmlNode.NextSibling)
+			for (XmlNode newNode = node.FirstChild; newNode != null; newNode = newNode.NextSibling)
 			{
-				this.getTextFromJo(xmlNode, ref s);
+				this.getTextFromJo(newNode, ref s);
 			}
 		}
 
@@ -699,9 +699,9 @@ namespace AlveLix
 			{
 				s = s + "\r" + node.FirstChild.InnerText;
 			}
-			for (XmlNode xmlNode = node.FirstChild; xmlNode != null; xmlNode = xmlNode.NextSibling)
+			for (XmlNode newNode = node.FirstChild; newNode != null; newNode = newNode.NextSibling)
 			{
-				this.getContFromJo(xmlNode, ref s);
+				this.getContFromJo(newNode, ref s);
 			}
 		}
 
@@ -713,63 +713,63 @@ namespace AlveLix
 		{
 			if (node.Name.Equals(clsDef.elem.pyun) || node.Name.Equals(clsDef.elem.jang) || node.Name.Equals(clsDef.elem.jeol) || node.Name.Equals(clsDef.elem.gwan) || node.Name.Equals(clsDef.elem.jo))
 			{
-				string nodeAttVal = this.cComm.getNodeAttVal(node, clsDef.attr.contsubno);
-				string nodeAttVal2 = this.cComm.getNodeAttVal(node, clsDef.attr.contno);
-				string value = string.Empty;
-				if (nodeAttVal.Equals("0"))
+				string contsubno = this.cComm.getNodeAttVal(node, clsDef.attr.contsubno);
+				string contno = this.cComm.getNodeAttVal(node, clsDef.attr.contno);
+				string xPath = string.Empty;
+				if (contsubno.Equals("0"))
 				{
-					value = "descendant::" + node.Name + "[@contno=\"" + nodeAttVal2 + "\"]";
+					xPath = "descendant::" + node.Name + "[@contno=\"" + contno + "\"]";
 				}
 				else
 				{
-					value = string.Concat(new string[]
+					xPath = string.Concat(new string[]
 					{
 						"descendant::",
 						node.Name,
 						"[@contno=\"",
-						nodeAttVal2,
+						contno,
 						"\" and (@contsubno =\"",
-						nodeAttVal,
+						contsubno,
 						"\")]"
 					});
 				}
-				XmlNode xmlNode = dcLaw.root.SelectSingleNode(value);
-				string nodeAttVal3 = this.cComm.getNodeAttVal(node, clsDef.attr.title);
-				string nodeAttVal4 = this.cComm.getNodeAttVal(node, clsDef.attr.contid);
-				if (xmlNode == null)
+				XmlNode lawNode = dcLaw.root.SelectSingleNode(xPath);
+				string sinTitle = this.cComm.getNodeAttVal(node, clsDef.attr.title);
+				string contid = this.cComm.getNodeAttVal(node, clsDef.attr.contid);
+				if (lawNode == null)
 				{
-					string text = string.Empty;
-					string text2 = string.Empty;
+					string after = string.Empty;
+					string sin = string.Empty;
 					if (node.Name.Equals(clsDef.elem.jo))
 					{
-						this.getTextFromJo(node, ref text);
-						this.getContFromJo(node, ref text2);
+						this.getTextFromJo(node, ref after);
+						this.getContFromJo(node, ref sin);
 					}
 					else
 					{
-						text = this.cComm.contTitle(node, false);
+						after = this.cComm.contTitle(node, false);
 					}
 					object[] values = new object[]
 					{
 						"",
 						"",
 						"추가된 구조",
-						text,
+						after,
 						node.Name,
-						nodeAttVal2,
-						nodeAttVal,
+						contno,
+						contsubno,
 						"",
 						"",
-						nodeAttVal3,
-						text2,
+						sinTitle,
+						sin,
 						""
 					};
 					this.dataGridViewX1.Rows.Add(values);
 				}
 			}
-			for (XmlNode xmlNode2 = node.FirstChild; xmlNode2 != null; xmlNode2 = xmlNode2.NextSibling)
+			for (XmlNode child = node.FirstChild; child != null; child = child.NextSibling)
 			{
-				this.findAddedGujo(xmlNode2, dcLaw);
+				this.findAddedGujo(child, dcLaw);
 			}
 		}
 
@@ -830,14 +830,14 @@ namespace AlveLix
 			{
 				if (dataRow["gbn"].Equals("changed") || dataRow["gbn"].Equals("deleted"))
 				{
-					int num = Convert.ToInt32(dataRow["pos"]);
-					int num2 = Convert.ToInt32(dataRow["length"]);
+					int pos = Convert.ToInt32(dataRow["pos"]);
+					int length = Convert.ToInt32(dataRow["length"]);
 					// Spans of one character or less are not highlighted. DoEvents repaints after
 					// every span.
-					if (num2 > 1)
+					if (length > 1)
 					{
-						this.richTextBoxEx_old.SelectionStart = num;
-						this.richTextBoxEx_old.SelectionLength = num2;
+						this.richTextBoxEx_old.SelectionStart = pos;
+						this.richTextBoxEx_old.SelectionLength = length;
 						this.richTextBoxEx_old.SelectionColor = Color.FromName("Red");
 						this.richTextBoxEx_old.SelectionBackColor = Color.FromName("Yellow");
 						Application.DoEvents();
@@ -848,12 +848,12 @@ namespace AlveLix
 			{
 				if (dataRow2["gbn"].Equals("changed") || dataRow2["gbn"].Equals("deleted"))
 				{
-					int num3 = Convert.ToInt32(dataRow2["pos"]);
-					int num4 = Convert.ToInt32(dataRow2["length"]);
-					if (num4 > 1)
+					int pos = Convert.ToInt32(dataRow2["pos"]);
+					int length = Convert.ToInt32(dataRow2["length"]);
+					if (length > 1)
 					{
-						this.richTextBoxEx_new.SelectionStart = num3;
-						this.richTextBoxEx_new.SelectionLength = num4;
+						this.richTextBoxEx_new.SelectionStart = pos;
+						this.richTextBoxEx_new.SelectionLength = length;
 						this.richTextBoxEx_new.SelectionColor = Color.FromName("Red");
 						this.richTextBoxEx_new.SelectionBackColor = Color.FromName("Yellow");
 						Application.DoEvents();
@@ -895,27 +895,27 @@ namespace AlveLix
 			{
 				return;
 			}
-			string text = this.dataGridViewX1.CurrentRow.Cells["contid"].Value.ToString();
-			string text2 = this.dataGridViewX1.CurrentRow.Cells["Column_before"].Value.ToString();
-			string text3 = this.dataGridViewX1.CurrentRow.Cells["Column_after"].Value.ToString();
-			string text4 = this.dataGridViewX1.CurrentRow.Cells["Column_gu"].Value.ToString();
-			string text5 = this.dataGridViewX1.CurrentRow.Cells["Column_sin"].Value.ToString();
-			this.richTextBoxEx3.Text = text5;
-			bool flag = false;
+			string contid = this.dataGridViewX1.CurrentRow.Cells["contid"].Value.ToString();
+			string before = this.dataGridViewX1.CurrentRow.Cells["Column_before"].Value.ToString();
+			string after = this.dataGridViewX1.CurrentRow.Cells["Column_after"].Value.ToString();
+			string gu = this.dataGridViewX1.CurrentRow.Cells["Column_gu"].Value.ToString();
+			string sin = this.dataGridViewX1.CurrentRow.Cells["Column_sin"].Value.ToString();
+			this.richTextBoxEx3.Text = sin;
+			bool actionsOn = false;
 			// Actions are allowed only on jo rows that are marked revisable and not yet completed.
 			if (this.dataGridViewX1.CurrentRow.Cells["Column_chk"].Value.ToString().Equals("True"))
 			{
-				flag = true;
+				actionsOn = true;
 			}
 			if (this.dataGridViewX1.CurrentRow.Cells["Column_completed"].Value.ToString().Equals("True"))
 			{
-				flag = false;
+				actionsOn = false;
 			}
 			if (!this.dataGridViewX1.CurrentRow.Cells["Column_gujo"].Value.ToString().Equals("jo"))
 			{
-				flag = false;
+				actionsOn = false;
 			}
-			if (!flag)
+			if (!actionsOn)
 			{
 				this.buttonX5.Enabled = false;
 				this.buttonX6.Enabled = false;
@@ -929,8 +929,8 @@ namespace AlveLix
 				this.buttonX7.Enabled = true;
 				this.buttonX8.Enabled = true;
 			}
-			this.richTextBoxEx_old.Text = text2;
-			this.richTextBoxEx_new.Text = text3;
+			this.richTextBoxEx_old.Text = before;
+			this.richTextBoxEx_new.Text = after;
 			this.expandableSplitter1.Expanded = true;
 			this.textCompare();
 		}
