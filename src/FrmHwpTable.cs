@@ -107,20 +107,20 @@ namespace AlveLix
         {
             HwpObjectLib.IDHwpAction action = axHwpCtrl1.CreateAction("TableCreate");
             HwpObjectLib.IDHwpParameterSet set = action.CreateSet();
-            HwpObjectLib.IDHwpParameterArray array = set.CreateItemArray("Colwidth", 2);
-            HwpObjectLib.IDHwpParameterArray array2 = set.CreateItemArray("RowHeight", 2);
+            HwpObjectLib.IDHwpParameterArray colWidths = set.CreateItemArray("Colwidth", 2);
+            HwpObjectLib.IDHwpParameterArray rowHeights = set.CreateItemArray("RowHeight", 2);
             set.SetItem("Rows", 2);
             set.SetItem("Cols", 2);
             set.SetItem("WidthType", 2);
             set.SetItem("HeightType", 1);
             //첫 번째 셀의 폭 설정(HWPUNIT).
-            array.SetItem(0, (int)14400);
+            colWidths.SetItem(0, 14400);
             //두 번째 셀의 폭 설정(HWPUNIT).
-            array.SetItem(1, (int)7200);
+            colWidths.SetItem(1, 7200);
             //첫 번째 줄의 높이 설정(HWPUNIT).
-            array2.SetItem(0, (int)3600);
+            rowHeights.SetItem(0, 3600);
             //두 번째 줄의 높이 설정(HWPUNIT).
-            array2.SetItem(1, (int)7200);
+            rowHeights.SetItem(1, 7200);
             set.SetItem("PageBreak", 1);
             set.CreateItemSet("TableProperties", "Table");
             //액션을 실행 한다.

@@ -1014,7 +1014,7 @@ namespace AlveLix
                 // the response.
                 while (loopFlag)
                 {
-                    readSize = stream.Read(buf, 0, (int)2048);
+                    readSize = stream.Read(buf, 0, 2048);
 
                     if (readSize > 0)
                     {
