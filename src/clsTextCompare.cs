@@ -64,30 +64,6 @@ namespace AlveLix
             string[] splitChar2 = new string[] { "" };
             sTemp1 = _GetWord3(s1, ref splitChar1); //원본 분절된 스트링배열 (공백으로  챠랙터의  배열)
             sTemp2 = _GetWord3(s2, ref splitChar2); //비교원본 분절된 스트링배열 (공백으로  챠랙터의  배열)
-            // 100000 stands for "not found", so i >= index is never true in GetDanseoGbn(int,
-            // string) for word counts below it.
-            _NDanseoIdx = 100000;
-            _NHuDanseoIdx = 100000;
-            // Only the earlier wording is searched here; both indexes are set again from the
-            // aligned result, which includes gaps, before rows are tagged.
-            for (int nn = 0; nn < sTemp1.Length; nn++)
-            {
-                if(sTemp1[nn] == clsDef.danseoStr.다만.Trim() ||sTemp1[nn] == clsDef.danseoStr.단.Trim() ) {
-                    _NDanseoIdx = nn;
-                    break;
-                }
-            }
-            
-            for (int mm = 0; mm < sTemp1.Length; mm++)
-            {
-                if (sTemp1[mm] == clsDef.danseoStr.이샵경우.Trim())
-                {
-                    _NHuDanseoIdx = mm;
-                    break;
-                }
-            }
-
-
             // 첨자색인
             int i, j, z, s, x, y;
             FinalResult finalResult1 = new FinalResult();
@@ -187,6 +163,8 @@ namespace AlveLix
             }
 
             // Aligned positions of the first proviso and trailing-clause words on either side.
+            // 100000 stands for "not found", so i >= index is never true in GetDanseoGbn(int,
+            // string) for word counts below it.
             _NDanseoIdx = 100000;
             _NHuDanseoIdx = 100000;
             for (z = strarray1.Length - 1; z >= 0; z--)
