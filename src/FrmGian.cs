@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Metro;
@@ -591,9 +591,10 @@ namespace AlveLix
                 {
                     for (int i = 0; i < listView.Items.Count; i++)
                     {
-                        // Column 2 holds the local path; for items loaded from metaXml it is the
-                        // pcfile value, not a file on this PC.
+                        // Column 2 holds the local path; items loaded from metaXml hold only the
+                        // pcfile value, so their server file is downloaded first, as the view button does.
                         string strFileDir = listView.Items[i].SubItems[2].Text;
+                        if (listView.Items[i].SubItems[0].Text != "0") strFileDir = cComm.fileDownLoadToUrlfilePc(listView.Items[i].SubItems[1].Text, _sUrl1);
                         saFile[i + 1] = strFileDir;
                     }
                 }

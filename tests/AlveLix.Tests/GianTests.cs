@@ -173,11 +173,12 @@ namespace AlveLix.Tests
 
         // ------------------------------------------------------------------ FrmGian, promul
 
-        /// <summary>The drafter fills the form from the meta, signs and submits it.</summary>
+        /// <summary>The drafter fills the form from the meta, signs and submits it with the meta's attachment.</summary>
         [Fact]
         public void FormGian_signs_and_submits_the_draft()
         {
             Assert.Equal("formGian", Harness.Begin("formGian"));
+            clsDef.metaXml = clsDef.metaXml.Replace("</metaXml>", "<file fileid=\"5001\" serverfile=\"5001.hwp\" pcfile=\"별표1_휴가일수표.hwp\" /></metaXml>");
             Directory.CreateDirectory(Posts);
             var before = new HashSet<string>(Directory.GetDirectories(Posts));
             var answered = new List<string>();
@@ -200,6 +201,7 @@ namespace AlveLix.Tests
             Assert.Contains("결재\t담당\t부장", draft);
             Assert.Contains("서명\t홍길동\t", draft);
             Assert.Contains("gbn=\"sangsin\"", Fields(post));
+            Assert.Equal(Harness.ServerFile("5001.hwp"), Read(Directory.GetFiles(post, "*_5001.hwp").Single()));
         }
 
         /// <summary>An approver (the second in the line) rejects: his sign cells filled, the meta sent marked reject.</summary>
