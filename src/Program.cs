@@ -401,14 +401,9 @@ namespace AlveLix
 
         public static int SendRequest(Socket socket, string request)
         {
-            // The request is preceded by a 4-byte big-endian length prefix built from the
-            // character count, so the peer must expect that framing rather than plain HTTP. With a
-            // 40-character request the prefix bytes are 00 00 00 28.
+            // The request goes out as plain HTTP text, with nothing before the request line.
             int requestLength = request.Length;
-            int hostToNetworkLength = IPAddress.HostToNetworkOrder(requestLength);
-            byte[] buffer = BitConverter.GetBytes(hostToNetworkLength);
-            socket.Send(buffer, 4, SocketFlags.None);
-            buffer = Encoding.ASCII.GetBytes(request);
+            byte[] buffer = Encoding.ASCII.GetBytes(request);
 
             // requestLength counts characters, and ASCII encoding yields one byte per character,
             // so the byte count matches; non-ASCII characters become '?' rather than changing the
