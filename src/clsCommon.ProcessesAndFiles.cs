@@ -402,10 +402,12 @@ namespace AlveLix
         {
             bool result = false;
             string URI = this.getConfig("UploadFile2");
+            HttpClient myWebClient = null;
+            MultipartFormDataContent form = null;
             try
             {
-                HttpClient myWebClient = new HttpClient();
-                MultipartFormDataContent form = new MultipartFormDataContent();
+                myWebClient = new HttpClient();
+                form = new MultipartFormDataContent();
 
                 form.Add(new StringContent(file.fileid), "fileid");
                 form.Add(new StringContent(file.serverfile), "serverfile");
@@ -470,6 +472,11 @@ namespace AlveLix
             {
                 WMsg(ex);
                 result = false;
+            }
+            finally
+            {
+                if (form != null) form.Dispose();
+                if (myWebClient != null) myWebClient.Dispose();
             }
             return result;
         }
@@ -743,12 +750,13 @@ namespace AlveLix
         {
             bool result = false;
             string URI = string.Empty;
-            // A name that contains "http" is used as the full URL. The local file is still built
-            // as TmpPath plus that same string, so checkLocalPath rejects any name that would land
-            // outside TmpPath.
+            // A name that contains "http" is used as the full URL, and the local file takes the
+            // part after its last '/'. checkLocalPath rejects any name that would land outside
+            // TmpPath.
             if (file.Contains("http"))
             {
                 URI = file;
+                file = file.Substring(file.LastIndexOf('/') + 1);
             }
             else
             {
