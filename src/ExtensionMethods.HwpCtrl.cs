@@ -160,8 +160,8 @@ namespace AlveLix
             pset.SetItem("FindString", s1);
             pset.SetItem("ReplaceString", s2);
             // The replace parameters are prefilled here, but the dialog is still popped up, so the
-            // user confirms or edits them before Execute runs.
-            Act.PopupDialog(pset);
+            // user confirms or edits them before Execute runs; a cancelled dialog replaces nothing.
+            if (Act.PopupDialog(pset) != 1) return false;
 
             bool ret = Act.Execute(pset);
             return ret;

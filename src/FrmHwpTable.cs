@@ -123,10 +123,10 @@ namespace AlveLix
             rowHeights.SetItem(1, 7200);
             set.SetItem("PageBreak", 1);
             set.CreateItemSet("TableProperties", "Table");
-            //액션을 실행 한다.
+            //액션을 실행 한다. 표 만들기 대화상자를 취소하면 표를 만들지 않는다.
 
 
-            action.PopupDialog(set);
+            if (action.PopupDialog(set) != 1) return;
 
             action.Execute(set);
             // Names the field at the caret f1cell after the table is inserted.
