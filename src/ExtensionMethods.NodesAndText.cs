@@ -281,8 +281,6 @@ namespace AlveLix
 
                 charShape(axHwpCtrl_0, 16711680, true, posOfRep);
 
-                // PopupDialog opens the replace dialog with these settings before Execute runs.
-                oanpAction.PopupDialog(oanpParameterSet);
                 bool o1b = oanpAction.Execute(oanpParameterSet);
             }
             catch (Exception ex)

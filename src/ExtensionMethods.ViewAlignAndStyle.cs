@@ -383,11 +383,9 @@ namespace AlveLix
                 idhwpparamset.SetItem("FindType", 1);
                 idhwpparamset.SetItem("FindString", FindString);
                 idhwpparamset.SetItem("ReplaceString", ReplaceString);
-                // PopupDialog runs before Execute with the same set, so any changes made in the
-                // dialog are carried into the replace. Any exception from either call is
-                // swallowed, so a failed replace leaves the document unchanged with no report.
-                idhwpact_RepAll.PopupDialog(idhwpparamset);
-
+                // The replace runs with the set as filled here, without a dialog, because callers
+                // replace markers while they build a document. Any exception is swallowed, so a
+                // failed replace leaves the document unchanged with no report.
                 idhwpact_RepAll.Execute(idhwpparamset);
 
 
