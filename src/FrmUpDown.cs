@@ -203,8 +203,8 @@ namespace AlveLix
         /// </summary>
         private void fileUploadByMultiPart()
         {
-            // Holds the message from a failed file write. A write failure does not stop the upload
-            // that follows.
+            // Holds the message from a failed file write. A write failure cancels the dialog
+            // before anything is uploaded.
             string ex0s="";
 
             try
@@ -267,11 +267,14 @@ namespace AlveLix
                 }
                 catch (Exception ex0)
                 {
-                    // If writing fails, sizeb and sizeg stay 0. The upload still goes ahead with
-                    // those zero sizes.
+                    // If writing fails, nothing is uploaded: a half-written or older file must not
+                    // be sent as the saved document.
                     ex0s = $"0005 fileUploadByMultiPart 파일생성 ex0.tostring = \r{ex0.ToString()}";
                     cComm.LogWrite(ex0s);
                     MessageBox.Show(ex0s, "0005 fileUploadByMultiPart 파일생성");
+                    DialogResult = DialogResult.Cancel;
+                    Close();
+                    return;
                 }
 
 
