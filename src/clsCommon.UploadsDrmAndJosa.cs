@@ -1089,7 +1089,7 @@ namespace AlveLix
 
         
         /// <summary>
-        /// Returns the particle for the last character of str. With start it gives "를" or "은",
+        /// Returns the particle for the last character of str. With start it gives "는" or "은",
         /// otherwise "로" or "으로"; empty input gives an empty string, and non-Hangul gives the
         /// vowel-final form.
         /// </summary>
@@ -1126,7 +1126,7 @@ namespace AlveLix
 
             if (StructCode < 44032 || StructCode > 55203)
             {
-                if (start) return "를";
+                if (start) return "는";
                 else return "로";
             }
 
@@ -1141,7 +1141,7 @@ namespace AlveLix
             // syllable with no final consonant.
             if (Third[JaEndCode] == '0') //종성이 없는 것
             {
-                if (start) return "를";
+                if (start) return "는";
                 else return "로";
             }
             else
